@@ -273,7 +273,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static float Max<T>(this T[] array, Func<T, float> select)
 		{
-			float max = Single.MinValue;	int i = 0; float current;
+			float max = float.MinValue;	int i = 0; float current;
 			while( i < array.Length )
 			{
 				current = select( array[i] );
@@ -287,7 +287,7 @@ namespace TalraDor.Linq
 
 		public static float Max<T>(this T[] array, Func<T, int, float> select)
 		{
-			float max = Single.MinValue;	int i = 0; float current;
+			float max = float.MinValue;	int i = 0; float current;
 			while( i < array.Length )
 			{
 				current = select( array[i], i );
@@ -299,7 +299,7 @@ namespace TalraDor.Linq
 
 		public static float Max<C0, T>(this T[] array, C0 context0, Func<C0, T, float> select)
 		{
-			float max = Single.MinValue;	int i = 0; float current;
+			float max = float.MinValue;	int i = 0; float current;
 			while( i < array.Length )
 			{
 				current = select( context0, array[i] );
@@ -311,7 +311,7 @@ namespace TalraDor.Linq
 
 		public static float Max<C0, T>(this T[] array, C0 context0, Func<C0, T, int, float> select)
 		{
-			float max = Single.MinValue;	int i = 0; float current;
+			float max = float.MinValue;	int i = 0; float current;
 			while( i < array.Length )
 			{
 				current = select( context0, array[i], i );
@@ -323,7 +323,7 @@ namespace TalraDor.Linq
 
 		public static float Max<C0, C1, T>(this T[] array, C0 context0, C1 context1, Func<C0, C1, T, float> select)
 		{
-			float max = Single.MinValue;	int i = 0; float current;
+			float max = float.MinValue;	int i = 0; float current;
 			while( i < array.Length )
 			{
 				current = select( context0, context1, array[i] );
@@ -335,7 +335,7 @@ namespace TalraDor.Linq
 
 		public static float Max<C0, C1, T>(this T[] array, C0 context0, C1 context1, Func<C0, C1, T, int, float> select)
 		{
-			float max = Single.MinValue;	int i = 0; float current;
+			float max = float.MinValue;	int i = 0; float current;
 			while( i < array.Length )
 			{
 				current = select( context0, context1, array[i], i );
@@ -347,7 +347,7 @@ namespace TalraDor.Linq
 
 		public static float Max<C0, C1, C2, T>(this T[] array, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, float> select)
 		{
-			float max = Single.MinValue;	int i = 0; float current;
+			float max = float.MinValue;	int i = 0; float current;
 			while( i < array.Length )
 			{
 				current = select( context0, context1, context2, array[i] );

@@ -1148,7 +1148,7 @@ namespace TalraDor.Linq
         Min
         (this ArrayTransform<Single> transform)
         {
-            Single min = Single.MaxValue;
+            Single min = float.MaxValue;
             Single[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)

@@ -20,11 +20,6 @@ namespace TalraDor.Linq
         /// </summary>
         public static PrimitiveArray _tmpPrimitiveArray;
         public static int _tmpByteArrayStart;
-        /// <summary>
-        /// Used by the RandomElement and RandomIndex overloads that take no range function. It must
-        /// be assigned, for example through Init, before those overloads are called.
-        /// </summary>
-        public static Func<int, int, int> GetRandomRange; //(int from(inclusive), int toExclusive) returns a number between from and toExclusive (toExclusive not included).
 
         /// <summary>
         /// Sizes the shared index buffer only and leaves GetRandomRange as it is.
