@@ -12,6 +12,7 @@ namespace TalraDor.Linq
         /// </summary>
         public static sbyte Max(this ArrayTransform<sbyte> transform)
         {
+            transform.Return();
             // This is the empty-view result, and also the lower bound of any answer.
             sbyte max = sbyte.MinValue;
 
@@ -43,6 +44,7 @@ namespace TalraDor.Linq
         /// </summary>
         public static byte Max(this ArrayTransform<byte> transform)
         {
+            transform.Return();
             byte max = byte.MinValue;
 
             var data = transform.Data;
@@ -58,6 +60,7 @@ namespace TalraDor.Linq
 
         public static short Max(this ArrayTransform<short> transform)
         {
+            transform.Return();
             short max = short.MinValue;
 
             var data = transform.Data;
@@ -76,6 +79,7 @@ namespace TalraDor.Linq
         /// </summary>
         public static ushort Max(this ArrayTransform<ushort> transform)
         {
+            transform.Return();
             ushort max = ushort.MinValue;
 
             var data = transform.Data;
@@ -91,6 +95,7 @@ namespace TalraDor.Linq
 
         public static int Max(this ArrayTransform<int> transform)
         {
+            transform.Return();
             int max = int.MinValue;
 
             var data = transform.Data;
@@ -109,6 +114,7 @@ namespace TalraDor.Linq
         /// </summary>
         public static uint Max(this ArrayTransform<uint> transform)
         {
+            transform.Return();
             uint max = uint.MinValue;
 
             var data = transform.Data;
@@ -124,6 +130,7 @@ namespace TalraDor.Linq
 
         public static long Max(this ArrayTransform<long> transform)
         {
+            transform.Return();
             long max = long.MinValue;
 
             var data = transform.Data;
@@ -142,6 +149,7 @@ namespace TalraDor.Linq
         /// </summary>
         public static ulong Max(this ArrayTransform<ulong> transform)
         {
+            transform.Return();
             ulong max = ulong.MinValue;
 
             var data = transform.Data;
@@ -162,6 +170,7 @@ namespace TalraDor.Linq
         /// </summary>
         public static float Max(this ArrayTransform<float> transform)
         {
+            transform.Return();
             float max = float.MinValue;
 
             var data = transform.Data;
@@ -184,6 +193,7 @@ namespace TalraDor.Linq
         /// </summary>
         public static double Max(this ArrayTransform<double> transform)
         {
+            transform.Return();
             double max = double.MinValue;
 
             var data = transform.Data;
@@ -205,6 +215,7 @@ namespace TalraDor.Linq
         /// </summary>
         public static decimal Max(this ArrayTransform<decimal> transform)
         {
+            transform.Return();
             decimal max = decimal.MinValue;
 
             var data = transform.Data;
@@ -223,6 +234,7 @@ namespace TalraDor.Linq
         /// </summary>
         public static char Max(this ArrayTransform<char> transform)
         {
+            transform.Return();
             char max = char.MinValue;
 
             var data = transform.Data;
@@ -243,6 +255,7 @@ namespace TalraDor.Linq
         /// </summary>
         public static sbyte Max<T>(this ArrayTransform<T> transform, Func<T, sbyte> select)
         {
+            transform.Return();
             sbyte max = sbyte.MinValue;
 
             var data = transform.Data;

@@ -16,6 +16,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static float Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, float> select)
 		{
+			transform.Return();
 			// Select max
 			var max = float.MinValue;
 			// Data is read into a local once, so the property is not touched on every pass.
@@ -43,6 +44,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static float Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, float> select)
 		{
+			transform.Return();
 			// Select max
 			var max = float.MinValue;
 			var array = transform.Data;
@@ -63,6 +65,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static float Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, float> select)
 		{
+			transform.Return();
 			// Select max
 			var max = float.MinValue;
 			var array = transform.Data;
@@ -81,6 +84,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static float Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, float> select)
 		{
+			transform.Return();
 			// Select max
 			var max = float.MinValue;
 			var array = transform.Data;
@@ -99,6 +103,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static float Max<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, float> select)
 		{
+			transform.Return();
 			// Select max
 			var max = float.MinValue;
 			var array = transform.Data;
@@ -120,6 +125,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static double Max<T>(this ArrayTransform<T> transform, Func<T, double> select)
 		{
+			transform.Return();
 			// Select max
 			var max = double.MinValue;
 			var array = transform.Data;
@@ -141,6 +147,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static double Max<T>(this ArrayTransform<T> transform, Func<T, int, double> select)
 		{
+			transform.Return();
 			// Select max
 			var max = double.MinValue;
 			var array = transform.Data;
@@ -160,6 +167,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static double Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, double> select)
 		{
+			transform.Return();
 			// Select max
 			var max = double.MinValue;
 			var array = transform.Data;
@@ -178,6 +186,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static double Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, double> select)
 		{
+			transform.Return();
 			// Select max
 			var max = double.MinValue;
 			var array = transform.Data;
@@ -196,6 +205,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static double Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, double> select)
 		{
+			transform.Return();
 			// Select max
 			var max = double.MinValue;
 			var array = transform.Data;
@@ -214,6 +224,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static double Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, double> select)
 		{
+			transform.Return();
 			// Select max
 			var max = double.MinValue;
 			var array = transform.Data;
@@ -232,6 +243,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static double Max<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, double> select)
 		{
+			transform.Return();
 			// Select max
 			var max = double.MinValue;
 			var array = transform.Data;
@@ -253,6 +265,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static decimal Max<T>(this ArrayTransform<T> transform, Func<T, decimal> select)
 		{
+			transform.Return();
 			// Select max
 			var max = decimal.MinValue;
 			var array = transform.Data;
@@ -271,6 +284,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static decimal Max<T>(this ArrayTransform<T> transform, Func<T, int, decimal> select)
 		{
+			transform.Return();
 			// Select max
 			var max = decimal.MinValue;
 			var array = transform.Data;
@@ -289,6 +303,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static decimal Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, decimal> select)
 		{
+			transform.Return();
 			// Select max
 			var max = decimal.MinValue;
 			var array = transform.Data;
@@ -307,6 +322,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static decimal Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, decimal> select)
 		{
+			transform.Return();
 			// Select max
 			var max = decimal.MinValue;
 			var array = transform.Data;
@@ -325,6 +341,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static decimal Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, decimal> select)
 		{
+			transform.Return();
 			// Select max
 			var max = decimal.MinValue;
 			var array = transform.Data;
@@ -343,6 +360,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static decimal Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, decimal> select)
 		{
+			transform.Return();
 			// Select max
 			var max = decimal.MinValue;
 			var array = transform.Data;
@@ -361,6 +379,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static decimal Max<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, decimal> select)
 		{
+			transform.Return();
 			// Select max
 			var max = decimal.MinValue;
 			var array = transform.Data;
@@ -382,6 +401,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static char Max<T>(this ArrayTransform<T> transform, Func<T, char> select)
 		{
+			transform.Return();
 			// Select max
 			var max = char.MinValue;
 			var array = transform.Data;
@@ -402,6 +422,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static char Max<T>(this ArrayTransform<T> transform, Func<T, int, char> select)
 		{
+			transform.Return();
 			// Select max
 			var max = char.MinValue;
 			var array = transform.Data;
@@ -420,6 +441,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static char Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, char> select)
 		{
+			transform.Return();
 			// Select max
 			var max = char.MinValue;
 			var array = transform.Data;
@@ -438,6 +460,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static char Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, char> select)
 		{
+			transform.Return();
 			// Select max
 			var max = char.MinValue;
 			var array = transform.Data;
@@ -456,6 +479,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static char Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, char> select)
 		{
+			transform.Return();
 			// Select max
 			var max = char.MinValue;
 			var array = transform.Data;
@@ -474,6 +498,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static char Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, char> select)
 		{
+			transform.Return();
 			// Select max
 			var max = char.MinValue;
 			var array = transform.Data;
@@ -492,6 +517,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static char Max<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, char> select)
 		{
+			transform.Return();
 			// Select max
 			var max = char.MinValue;
 			var array = transform.Data;

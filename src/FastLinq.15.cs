@@ -35,6 +35,7 @@ namespace TalraDor.Linq
         Min
         (this ArrayTransform<SByte> transform)
         {
+            transform.Return();
             // 127 is SByte.MaxValue, so any covered element below 127 replaces it. An empty range
             // and a range whose smallest element is 127 both return 127.
             SByte min = 127;
@@ -66,6 +67,7 @@ namespace TalraDor.Linq
         Min<T>
         (this ArrayTransform<T> transform, Func<T, SByte> select)
         {
+            transform.Return();
             SByte min = 127;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -89,6 +91,7 @@ namespace TalraDor.Linq
         Min<T>
         (this ArrayTransform<T> transform, Func<T, Int32, SByte> select)
         {
+            transform.Return();
             SByte min = 127;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -113,6 +116,7 @@ namespace TalraDor.Linq
         Min<C0, T>
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, SByte> select)
         {
+            transform.Return();
             SByte min = 127;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -134,6 +138,7 @@ namespace TalraDor.Linq
         Min<C0, T>
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int32, SByte> select)
         {
+            transform.Return();
             SByte min = 127;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -156,6 +161,7 @@ namespace TalraDor.Linq
         Min<C0, C1, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, SByte> select)
         {
+            transform.Return();
             SByte min = 127;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -178,6 +184,7 @@ namespace TalraDor.Linq
         Min<C0, C1, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Int32, SByte> select)
         {
+            transform.Return();
             SByte min = 127;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -200,6 +207,7 @@ namespace TalraDor.Linq
         Min<C0, C1, C2, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, SByte> select)
         {
+            transform.Return();
             SByte min = 127;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -224,6 +232,7 @@ namespace TalraDor.Linq
         Min
         (this ArrayTransform<Byte> transform)
         {
+            transform.Return();
             // 255 is Byte.MaxValue. Any value a Byte can hold is at most this, so the start value
             // never hides a real element.
             Byte min = 255;
@@ -246,6 +255,7 @@ namespace TalraDor.Linq
         Min<T>
         (this ArrayTransform<T> transform, Func<T, Byte> select)
         {
+            transform.Return();
             Byte min = 255;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -268,6 +278,7 @@ namespace TalraDor.Linq
         Min<T>
         (this ArrayTransform<T> transform, Func<T, Int32, Byte> select)
         {
+            transform.Return();
             Byte min = 255;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -286,6 +297,7 @@ namespace TalraDor.Linq
         Min<C0, T>
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Byte> select)
         {
+            transform.Return();
             Byte min = 255;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -304,6 +316,7 @@ namespace TalraDor.Linq
         Min<C0, T>
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int32, Byte> select)
         {
+            transform.Return();
             Byte min = 255;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -322,6 +335,7 @@ namespace TalraDor.Linq
         Min<C0, C1, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Byte> select)
         {
+            transform.Return();
             Byte min = 255;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -340,6 +354,7 @@ namespace TalraDor.Linq
         Min<C0, C1, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Int32, Byte> select)
         {
+            transform.Return();
             Byte min = 255;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -358,6 +373,7 @@ namespace TalraDor.Linq
         Min<C0, C1, C2, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, Byte> select)
         {
+            transform.Return();
             Byte min = 255;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -381,6 +397,7 @@ namespace TalraDor.Linq
         Min
         (this ArrayTransform<Int16> transform)
         {
+            transform.Return();
             // 32767 is Int16.MaxValue. Negative elements replace it as expected, for example
             // elements -5 and 3 give -5.
             Int16 min = 32767;
@@ -403,6 +420,7 @@ namespace TalraDor.Linq
         Min<T>
         (this ArrayTransform<T> transform, Func<T, Int16> select)
         {
+            transform.Return();
             Int16 min = 32767;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -424,6 +442,7 @@ namespace TalraDor.Linq
         Min<T>
         (this ArrayTransform<T> transform, Func<T, Int32, Int16> select)
         {
+            transform.Return();
             Int16 min = 32767;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -442,6 +461,7 @@ namespace TalraDor.Linq
         Min<C0, T>
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int16> select)
         {
+            transform.Return();
             Int16 min = 32767;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -460,6 +480,7 @@ namespace TalraDor.Linq
         Min<C0, T>
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int32, Int16> select)
         {
+            transform.Return();
             Int16 min = 32767;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -478,6 +499,7 @@ namespace TalraDor.Linq
         Min<C0, C1, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Int16> select)
         {
+            transform.Return();
             Int16 min = 32767;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -496,6 +518,7 @@ namespace TalraDor.Linq
         Min<C0, C1, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Int32, Int16> select)
         {
+            transform.Return();
             Int16 min = 32767;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -514,6 +537,7 @@ namespace TalraDor.Linq
         Min<C0, C1, C2, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, Int16> select)
         {
+            transform.Return();
             Int16 min = 32767;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -537,6 +561,7 @@ namespace TalraDor.Linq
         Min
         (this ArrayTransform<UInt16> transform)
         {
+            transform.Return();
             UInt16 min = 65535;
             UInt16[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -557,6 +582,7 @@ namespace TalraDor.Linq
         Min<T>
         (this ArrayTransform<T> transform, Func<T, UInt16> select)
         {
+            transform.Return();
             UInt16 min = 65535;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -578,6 +604,7 @@ namespace TalraDor.Linq
         Min<T>
         (this ArrayTransform<T> transform, Func<T, Int32, UInt16> select)
         {
+            transform.Return();
             UInt16 min = 65535;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -596,6 +623,7 @@ namespace TalraDor.Linq
         Min<C0, T>
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, UInt16> select)
         {
+            transform.Return();
             UInt16 min = 65535;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -614,6 +642,7 @@ namespace TalraDor.Linq
         Min<C0, T>
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int32, UInt16> select)
         {
+            transform.Return();
             UInt16 min = 65535;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -632,6 +661,7 @@ namespace TalraDor.Linq
         Min<C0, C1, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, UInt16> select)
         {
+            transform.Return();
             UInt16 min = 65535;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -650,6 +680,7 @@ namespace TalraDor.Linq
         Min<C0, C1, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Int32, UInt16> select)
         {
+            transform.Return();
             UInt16 min = 65535;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -668,6 +699,7 @@ namespace TalraDor.Linq
         Min<C0, C1, C2, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, UInt16> select)
         {
+            transform.Return();
             UInt16 min = 65535;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -692,6 +724,7 @@ namespace TalraDor.Linq
         Min
         (this ArrayTransform<Int32> transform)
         {
+            transform.Return();
             // 2147483647 is Int32.MaxValue, written as a literal.
             Int32 min = 2147483647;
             Int32[] data = transform.Data;
@@ -713,6 +746,7 @@ namespace TalraDor.Linq
         Min<T>
         (this ArrayTransform<T> transform, Func<T, Int32> select)
         {
+            transform.Return();
             Int32 min = 2147483647;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -736,6 +770,7 @@ namespace TalraDor.Linq
         Min<T>
         (this ArrayTransform<T> transform, Func<T, Int32, Int32> select)
         {
+            transform.Return();
             Int32 min = 2147483647;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -754,6 +789,7 @@ namespace TalraDor.Linq
         Min<C0, T>
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int32> select)
         {
+            transform.Return();
             Int32 min = 2147483647;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -772,6 +808,7 @@ namespace TalraDor.Linq
         Min<C0, T>
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int32, Int32> select)
         {
+            transform.Return();
             Int32 min = 2147483647;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -790,6 +827,7 @@ namespace TalraDor.Linq
         Min<C0, C1, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Int32> select)
         {
+            transform.Return();
             Int32 min = 2147483647;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -808,6 +846,7 @@ namespace TalraDor.Linq
         Min<C0, C1, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Int32, Int32> select)
         {
+            transform.Return();
             Int32 min = 2147483647;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -826,6 +865,7 @@ namespace TalraDor.Linq
         Min<C0, C1, C2, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, Int32> select)
         {
+            transform.Return();
             Int32 min = 2147483647;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -849,6 +889,7 @@ namespace TalraDor.Linq
         Min
         (this ArrayTransform<UInt32> transform)
         {
+            transform.Return();
             // 4294967295 is UInt32.MaxValue. The literal is typed uint, so no cast is needed.
             UInt32 min = 4294967295;
             UInt32[] data = transform.Data;
@@ -870,6 +911,7 @@ namespace TalraDor.Linq
         Min<T>
         (this ArrayTransform<T> transform, Func<T, UInt32> select)
         {
+            transform.Return();
             UInt32 min = 4294967295;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -888,6 +930,7 @@ namespace TalraDor.Linq
         Min<T>
         (this ArrayTransform<T> transform, Func<T, Int32, UInt32> select)
         {
+            transform.Return();
             UInt32 min = 4294967295;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -906,6 +949,7 @@ namespace TalraDor.Linq
         Min<C0, T>
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, UInt32> select)
         {
+            transform.Return();
             UInt32 min = 4294967295;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -924,6 +968,7 @@ namespace TalraDor.Linq
         Min<C0, T>
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int32, UInt32> select)
         {
+            transform.Return();
             UInt32 min = 4294967295;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -942,6 +987,7 @@ namespace TalraDor.Linq
         Min<C0, C1, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, UInt32> select)
         {
+            transform.Return();
             UInt32 min = 4294967295;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -960,6 +1006,7 @@ namespace TalraDor.Linq
         Min<C0, C1, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Int32, UInt32> select)
         {
+            transform.Return();
             UInt32 min = 4294967295;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -978,6 +1025,7 @@ namespace TalraDor.Linq
         Min<C0, C1, C2, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, UInt32> select)
         {
+            transform.Return();
             UInt32 min = 4294967295;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -1001,6 +1049,7 @@ namespace TalraDor.Linq
         Min
         (this ArrayTransform<Int64> transform)
         {
+            transform.Return();
             // 9223372036854775807 is Int64.MaxValue.
             Int64 min = 9223372036854775807;
             Int64[] data = transform.Data;
@@ -1022,6 +1071,7 @@ namespace TalraDor.Linq
         Min<T>
         (this ArrayTransform<T> transform, Func<T, Int64> select)
         {
+            transform.Return();
             Int64 min = 9223372036854775807;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -1044,6 +1094,7 @@ namespace TalraDor.Linq
         Min<T>
         (this ArrayTransform<T> transform, Func<T, Int32, Int64> select)
         {
+            transform.Return();
             Int64 min = 9223372036854775807;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -1062,6 +1113,7 @@ namespace TalraDor.Linq
         Min<C0, T>
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int64> select)
         {
+            transform.Return();
             Int64 min = 9223372036854775807;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -1080,6 +1132,7 @@ namespace TalraDor.Linq
         Min<C0, T>
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int32, Int64> select)
         {
+            transform.Return();
             Int64 min = 9223372036854775807;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -1098,6 +1151,7 @@ namespace TalraDor.Linq
         Min<C0, C1, T>
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Int64> select)
         {
+            transform.Return();
             Int64 min = 9223372036854775807;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -1121,6 +1175,7 @@ namespace TalraDor.Linq
         Min
         (this ArrayTransform<UInt64> transform)
         {
+            transform.Return();
             UInt64 min = UInt64.MaxValue;
             UInt64[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -1148,6 +1203,7 @@ namespace TalraDor.Linq
         Min
         (this ArrayTransform<Single> transform)
         {
+            transform.Return();
             Single min = float.MaxValue;
             Single[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -1176,6 +1232,7 @@ namespace TalraDor.Linq
         Min
         (this ArrayTransform<Double> transform)
         {
+            transform.Return();
             Double min = Double.MaxValue;
             Double[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -1205,6 +1262,7 @@ namespace TalraDor.Linq
         Min
         (this ArrayTransform<Decimal> transform)
         {
+            transform.Return();
             Decimal min = Decimal.MaxValue;
             Decimal[] data = transform.Data;
             Int32 i = transform.StartIndex;
@@ -1231,6 +1289,7 @@ namespace TalraDor.Linq
         Min
         (this ArrayTransform<Char> transform)
         {
+            transform.Return();
             Char min = Char.MaxValue;
             Char[] data = transform.Data;
             Int32 i = transform.StartIndex;

@@ -13,6 +13,7 @@ namespace TalraDor.Linq
         /// </summary>
         public static long Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, long> select)
         {
+            transform.Return();
             // Seeding with the largest long means the first selected value is never smaller than
             // the seed, so it always replaces it unless it equals long.MaxValue.
             long n = long.MaxValue;
@@ -42,6 +43,7 @@ namespace TalraDor.Linq
         /// </summary>
         public static long Min<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, long> select)
         {
+            transform.Return();
             long n = long.MaxValue;
             var data = transform.Data;
 
@@ -60,6 +62,7 @@ namespace TalraDor.Linq
         /// </summary>
         public static ulong Min<T>(this ArrayTransform<T> transform, Func<T, ulong> select)
         {
+            transform.Return();
             ulong n = ulong.MaxValue;
             var data = transform.Data;
 
@@ -78,6 +81,7 @@ namespace TalraDor.Linq
         /// </summary>
         public static ulong Min<T>(this ArrayTransform<T> transform, Func<T, int, ulong> select)
         {
+            transform.Return();
             ulong n = ulong.MaxValue;
             var data = transform.Data;
 
@@ -93,6 +97,7 @@ namespace TalraDor.Linq
 
         public static ulong Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, ulong> select)
         {
+            transform.Return();
             ulong n = ulong.MaxValue;
             var data = transform.Data;
 
@@ -108,6 +113,7 @@ namespace TalraDor.Linq
 
         public static ulong Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, ulong> select)
         {
+            transform.Return();
             ulong n = ulong.MaxValue;
             var data = transform.Data;
 
@@ -123,6 +129,7 @@ namespace TalraDor.Linq
 
         public static ulong Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, ulong> select)
         {
+            transform.Return();
             ulong n = ulong.MaxValue;
             var data = transform.Data;
 
@@ -138,6 +145,7 @@ namespace TalraDor.Linq
 
         public static ulong Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, ulong> select)
         {
+            transform.Return();
             ulong n = ulong.MaxValue;
             var data = transform.Data;
 
@@ -153,6 +161,7 @@ namespace TalraDor.Linq
 
         public static ulong Min<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, ulong> select)
         {
+            transform.Return();
             ulong n = ulong.MaxValue;
             var data = transform.Data;
 
@@ -172,6 +181,7 @@ namespace TalraDor.Linq
         /// </summary>
         public static float Min<T>(this ArrayTransform<T> transform, Func<T, float> select)
         {
+            transform.Return();
             float n = float.MaxValue;
             var data = transform.Data;
 
@@ -189,6 +199,7 @@ namespace TalraDor.Linq
 
         public static float Min<T>(this ArrayTransform<T> transform, Func<T, int, float> select)
         {
+            transform.Return();
             float n = float.MaxValue;
             var data = transform.Data;
 
@@ -204,6 +215,7 @@ namespace TalraDor.Linq
 
         public static float Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, float> select)
         {
+            transform.Return();
             float n = float.MaxValue;
             var data = transform.Data;
 
@@ -219,6 +231,7 @@ namespace TalraDor.Linq
 
         public static float Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, float> select)
         {
+            transform.Return();
             float n = float.MaxValue;
             var data = transform.Data;
 
@@ -234,6 +247,7 @@ namespace TalraDor.Linq
 
         public static float Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, float> select)
         {
+            transform.Return();
             float n = float.MaxValue;
             var data = transform.Data;
 
@@ -249,6 +263,7 @@ namespace TalraDor.Linq
 
         public static float Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, float> select)
         {
+            transform.Return();
             float n = float.MaxValue;
             var data = transform.Data;
 
@@ -264,6 +279,7 @@ namespace TalraDor.Linq
 
         public static float Min<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, float> select)
         {
+            transform.Return();
             float n = float.MaxValue;
             var data = transform.Data;
 
@@ -283,6 +299,7 @@ namespace TalraDor.Linq
         /// </summary>
         public static double Min<T>(this ArrayTransform<T> transform, Func<T, double> select)
         {
+            transform.Return();
             double n = double.MaxValue;
             var data = transform.Data;
 
@@ -299,6 +316,7 @@ namespace TalraDor.Linq
 
         public static double Min<T>(this ArrayTransform<T> transform, Func<T, int, double> select)
         {
+            transform.Return();
             double n = double.MaxValue;
             var data = transform.Data;
 
@@ -314,6 +332,7 @@ namespace TalraDor.Linq
 
         public static double Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, double> select)
         {
+            transform.Return();
             double n = double.MaxValue;
             var data = transform.Data;
 
@@ -329,6 +348,7 @@ namespace TalraDor.Linq
 
         public static double Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, double> select)
         {
+            transform.Return();
             double n = double.MaxValue;
             var data = transform.Data;
 
@@ -344,6 +364,7 @@ namespace TalraDor.Linq
 
         public static double Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, double> select)
         {
+            transform.Return();
             double n = double.MaxValue;
             var data = transform.Data;
 
@@ -359,6 +380,7 @@ namespace TalraDor.Linq
 
         public static double Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, double> select)
         {
+            transform.Return();
             double n = double.MaxValue;
             var data = transform.Data;
 
@@ -374,6 +396,7 @@ namespace TalraDor.Linq
 
         public static double Min<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, double> select)
         {
+            transform.Return();
             double n = double.MaxValue;
             var data = transform.Data;
 
@@ -393,6 +416,7 @@ namespace TalraDor.Linq
         /// </summary>
         public static decimal Min<T>(this ArrayTransform<T> transform, Func<T, decimal> select)
         {
+            transform.Return();
             decimal n = decimal.MaxValue;
             var data = transform.Data;
 
@@ -408,6 +432,7 @@ namespace TalraDor.Linq
 
         public static decimal Min<T>(this ArrayTransform<T> transform, Func<T, int, decimal> select)
         {
+            transform.Return();
             decimal n = decimal.MaxValue;
             var data = transform.Data;
 
@@ -423,6 +448,7 @@ namespace TalraDor.Linq
 
         public static decimal Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, decimal> select)
         {
+            transform.Return();
             decimal n = decimal.MaxValue;
             var data = transform.Data;
 
@@ -438,6 +464,7 @@ namespace TalraDor.Linq
 
         public static decimal Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, decimal> select)
         {
+            transform.Return();
             decimal n = decimal.MaxValue;
             var data = transform.Data;
 
@@ -453,6 +480,7 @@ namespace TalraDor.Linq
 
         public static decimal Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, decimal> select)
         {
+            transform.Return();
             decimal n = decimal.MaxValue;
             var data = transform.Data;
 
@@ -468,6 +496,7 @@ namespace TalraDor.Linq
 
         public static decimal Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, decimal> select)
         {
+            transform.Return();
             decimal n = decimal.MaxValue;
             var data = transform.Data;
 
@@ -483,6 +512,7 @@ namespace TalraDor.Linq
 
         public static decimal Min<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, decimal> select)
         {
+            transform.Return();
             decimal n = decimal.MaxValue;
             var data = transform.Data;
 
@@ -501,6 +531,7 @@ namespace TalraDor.Linq
         /// </summary>
         public static char Min<T>(this ArrayTransform<T> transform, Func<T, char> select)
         {
+            transform.Return();
             char n = char.MaxValue;
             var data = transform.Data;
 
@@ -516,6 +547,7 @@ namespace TalraDor.Linq
 
         public static char Min<T>(this ArrayTransform<T> transform, Func<T, int, char> select)
         {
+            transform.Return();
             char n = char.MaxValue;
             var data = transform.Data;
 
@@ -531,6 +563,7 @@ namespace TalraDor.Linq
 
         public static char Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, char> select)
         {
+            transform.Return();
             char n = char.MaxValue;
             var data = transform.Data;
 
@@ -546,6 +579,7 @@ namespace TalraDor.Linq
 
         public static char Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, char> select)
         {
+            transform.Return();
             char n = char.MaxValue;
             var data = transform.Data;
 
@@ -561,6 +595,7 @@ namespace TalraDor.Linq
 
         public static char Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, char> select)
         {
+            transform.Return();
             char n = char.MaxValue;
             var data = transform.Data;
 
@@ -576,6 +611,7 @@ namespace TalraDor.Linq
 
         public static char Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, char> select)
         {
+            transform.Return();
             char n = char.MaxValue;
             var data = transform.Data;
 
@@ -591,6 +627,7 @@ namespace TalraDor.Linq
 
         public static char Min<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, char> select)
         {
+            transform.Return();
             char n = char.MaxValue;
             var data = transform.Data;
 

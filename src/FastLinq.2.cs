@@ -70,6 +70,7 @@ namespace TalraDor.Linq
 		}
 		public static bool Contains(this ArrayTransform<sbyte> transform, sbyte item)
 		{
+			transform.Return();
 			sbyte[] array = transform.Data;
 			// Visits the same range of _tmpIndexes as the other view methods, and returns on the
 			// first match. If the range is empty, the result is false.
@@ -82,6 +83,7 @@ namespace TalraDor.Linq
 		}
 		public static bool Contains(this ArrayTransform<byte> transform, byte item)
 		{
+			transform.Return();
 			byte[] array = transform.Data;
 			for (int i = transform.StartIndex; i < transform.OnePastLastIndex; i++)
 			{
@@ -92,6 +94,7 @@ namespace TalraDor.Linq
 		}
 		public static bool Contains(this ArrayTransform<short> transform, short item)
 		{
+			transform.Return();
 			short[] array = transform.Data;
 			for (int i = transform.StartIndex; i < transform.OnePastLastIndex; i++)
 			{
@@ -102,6 +105,7 @@ namespace TalraDor.Linq
 		}
 		public static bool Contains(this ArrayTransform<ushort> transform, ushort item)
 		{
+			transform.Return();
 			ushort[] array = transform.Data;
 			for (int i = transform.StartIndex; i < transform.OnePastLastIndex; i++)
 			{
@@ -112,6 +116,7 @@ namespace TalraDor.Linq
 		}
 		public static bool Contains(this ArrayTransform<int> transform, int item)
 		{
+			transform.Return();
 			int[] array = transform.Data;
 			for (int i = transform.StartIndex; i < transform.OnePastLastIndex; i++)
 			{
@@ -122,6 +127,7 @@ namespace TalraDor.Linq
 		}
 		public static bool Contains(this ArrayTransform<uint> transform, uint item)
 		{
+			transform.Return();
 			uint[] array = transform.Data;
 			for (int i = transform.StartIndex; i < transform.OnePastLastIndex; i++)
 			{
@@ -132,6 +138,7 @@ namespace TalraDor.Linq
 		}
 		public static bool Contains(this ArrayTransform<long> transform, long item)
 		{
+			transform.Return();
 			long[] array = transform.Data;
 			for (int i = transform.StartIndex; i < transform.OnePastLastIndex; i++)
 			{
@@ -142,6 +149,7 @@ namespace TalraDor.Linq
 		}
 		public static bool Contains(this ArrayTransform<ulong> transform, ulong item)
 		{
+			transform.Return();
 			ulong[] array = transform.Data;
 			for (int i = transform.StartIndex; i < transform.OnePastLastIndex; i++)
 			{
@@ -152,6 +160,7 @@ namespace TalraDor.Linq
 		}
 		public static bool Contains(this ArrayTransform<float> transform, float item)
 		{
+			transform.Return();
 			// Float and double use ==, so a NaN item never matches, not even a NaN element, and
 			// 0.0 matches -0.0.
 			float[] array = transform.Data;
@@ -164,6 +173,7 @@ namespace TalraDor.Linq
 		}
 		public static bool Contains(this ArrayTransform<double> transform, double item)
 		{
+			transform.Return();
 			double[] array = transform.Data;
 			for (int i = transform.StartIndex; i < transform.OnePastLastIndex; i++)
 			{
@@ -174,6 +184,7 @@ namespace TalraDor.Linq
 		}
 		public static bool Contains(this ArrayTransform<decimal> transform, decimal item)
 		{
+			transform.Return();
 			decimal[] array = transform.Data;
 			for (int i = transform.StartIndex; i < transform.OnePastLastIndex; i++)
 			{
@@ -184,6 +195,7 @@ namespace TalraDor.Linq
 		}
 		public static bool Contains(this ArrayTransform<char> transform, char item)
 		{
+			transform.Return();
 			char[] array = transform.Data;
 			for (int i = transform.StartIndex; i < transform.OnePastLastIndex; i++)
 			{
@@ -194,6 +206,7 @@ namespace TalraDor.Linq
 		}
 		public static bool Contains(this ArrayTransform<bool> transform, bool item)
 		{
+			transform.Return();
 			bool[] array = transform.Data;
 			for (int i = transform.StartIndex; i < transform.OnePastLastIndex; i++)
 			{
@@ -204,6 +217,7 @@ namespace TalraDor.Linq
 		}
 		public static bool Contains(this ArrayTransform<string> transform, string item)
 		{
+			transform.Return();
 			// Same as the list form: string == compares by value, and a null item matches only a
 			// null element.
 			string[] array = transform.Data;

@@ -985,6 +985,7 @@ namespace TalraDor.Linq
         //
         public static sbyte Sum(this ArrayTransform<sbyte> transform)
         {
+            transform.Return();
             // Compound assignment on sbyte converts the int result back to sbyte. Outside a
             // checked context it wraps silently: 100 + 100 gives -56.
             sbyte sum = 0;
@@ -1007,6 +1008,7 @@ namespace TalraDor.Linq
 
         public static byte Sum(this ArrayTransform<byte> transform)
         {
+            transform.Return();
             // Byte sums wrap modulo 256 unless the caller compiles checked: 200 + 100 gives 44,
             // and no exception is raised.
             byte sum = 0;
@@ -1021,6 +1023,7 @@ namespace TalraDor.Linq
 
         public static short Sum(this ArrayTransform<short> transform)
         {
+            transform.Return();
             // Short sums wrap past 32767 outside a checked context: 30000 + 10000 gives -25536.
             short sum = 0;
             var array = transform.Data;
@@ -1034,6 +1037,7 @@ namespace TalraDor.Linq
 
         public static ushort Sum(this ArrayTransform<ushort> transform)
         {
+            transform.Return();
             // Ushort sums wrap modulo 65536: 60000 + 10000 gives 4464.
             ushort sum = 0;
             var array = transform.Data;
@@ -1047,6 +1051,7 @@ namespace TalraDor.Linq
 
         public static int Sum(this ArrayTransform<int> transform)
         {
+            transform.Return();
             // Int addition wraps past int.MaxValue unless the project or the call site is checked,
             // in which case it throws OverflowException. The sum is never widened to long.
             int sum = 0;
@@ -1061,6 +1066,7 @@ namespace TalraDor.Linq
 
         public static uint Sum(this ArrayTransform<uint> transform)
         {
+            transform.Return();
             // Uint addition wraps modulo 2^32 in an unchecked context.
             uint sum = 0;
             var array = transform.Data;
@@ -1074,6 +1080,7 @@ namespace TalraDor.Linq
 
         public static long Sum(this ArrayTransform<long> transform)
         {
+            transform.Return();
             // Long addition wraps past long.MaxValue in an unchecked context and throws in a
             // checked one.
             long sum = 0;
@@ -1088,6 +1095,7 @@ namespace TalraDor.Linq
 
         public static ulong Sum(this ArrayTransform<ulong> transform)
         {
+            transform.Return();
             // Ulong addition wraps modulo 2^64 in an unchecked context.
             ulong sum = 0;
             var array = transform.Data;
@@ -1101,6 +1109,7 @@ namespace TalraDor.Linq
 
         public static float Sum(this ArrayTransform<float> transform)
         {
+            transform.Return();
             // Float accumulation keeps about seven significant digits. Adding 1 to 16777216 leaves
             // it unchanged, so long sequences of small values can be lost entirely. Order of the
             // index buffer affects the rounded result.
@@ -1116,6 +1125,7 @@ namespace TalraDor.Linq
 
         public static double Sum(this ArrayTransform<double> transform)
         {
+            transform.Return();
             // Double sums round at each step, so the result can depend on element order. A NaN or
             // infinity from any element carries through to the total.
             double sum = 0;
@@ -1130,6 +1140,7 @@ namespace TalraDor.Linq
 
         public static decimal Sum(this ArrayTransform<decimal> transform)
         {
+            transform.Return();
             // Decimal addition always checks and throws OverflowException past about 7.9e28,
             // whatever the checked setting. An exception leaves no partial result.
             decimal sum = 0;
@@ -1144,6 +1155,7 @@ namespace TalraDor.Linq
 
         public static sbyte Sum<T>(this ArrayTransform<T> transform, Func<T, sbyte> select)
         {
+            transform.Return();
             // The projected sbyte values are added with the same silent wraparound as the plain
             // sbyte overload.
             sbyte sum = 0;
@@ -1161,6 +1173,7 @@ namespace TalraDor.Linq
 
         public static sbyte Sum<T>(this ArrayTransform<T> transform, Func<T, int, sbyte> select)
         {
+            transform.Return();
             sbyte sum = 0;
             var array = transform.Data;
             for (int i = transform.StartIndex; i < transform.OnePastLastIndex; i++)
@@ -1176,6 +1189,7 @@ namespace TalraDor.Linq
 
         public static sbyte Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, sbyte> select)
         {
+            transform.Return();
             // The context value is passed unchanged on every call.
             sbyte sum = 0;
             var array = transform.Data;
@@ -1191,6 +1205,7 @@ namespace TalraDor.Linq
 
         public static sbyte Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, sbyte> select)
         {
+            transform.Return();
             sbyte sum = 0;
             var array = transform.Data;
             for (int i = transform.StartIndex; i < transform.OnePastLastIndex; i++)

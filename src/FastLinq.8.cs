@@ -14,6 +14,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static sbyte Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, sbyte> select)
 		{
+			transform.Return();
 			// The compound += on sbyte adds as int and then narrows back to sbyte. In an unchecked
 			// build, 100 + 100 gives -56 instead of 200. Use a wider overload when the total can
 			// leave the -128..127 range.
@@ -36,6 +37,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static sbyte Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, sbyte> select)
 		{
+			transform.Return();
 			sbyte Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -54,6 +56,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static sbyte Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, sbyte> select)
 		{
+			transform.Return();
 			sbyte Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -70,6 +73,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static byte Sum<T>(this ArrayTransform<T> transform, Func<T, byte> select)
 		{
+			transform.Return();
 			byte Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -87,6 +91,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static byte Sum<T>(this ArrayTransform<T> transform, Func<T, int, byte> select)
 		{
+			transform.Return();
 			byte Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -102,6 +107,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static byte Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, byte> select)
 		{
+			transform.Return();
 			byte Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -116,6 +122,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static byte Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, byte> select)
 		{
+			transform.Return();
 			byte Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -130,6 +137,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static byte Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, byte> select)
 		{
+			transform.Return();
 			byte Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -144,6 +152,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static byte Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, byte> select)
 		{
+			transform.Return();
 			byte Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -158,6 +167,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static byte Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, byte> select)
 		{
+			transform.Return();
 			byte Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -173,6 +183,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static short Sum<T>(this ArrayTransform<T> transform, Func<T, short> select)
 		{
+			transform.Return();
 			short Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -188,6 +199,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static short Sum<T>(this ArrayTransform<T> transform, Func<T, int, short> select)
 		{
+			transform.Return();
 			short Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -202,6 +214,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static short Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, short> select)
 		{
+			transform.Return();
 			short Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -216,6 +229,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static short Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, short> select)
 		{
+			transform.Return();
 			short Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -230,6 +244,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static short Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, short> select)
 		{
+			transform.Return();
 			short Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -244,6 +259,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static short Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, short> select)
 		{
+			transform.Return();
 			short Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -258,6 +274,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static short Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, short> select)
 		{
+			transform.Return();
 			short Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -273,6 +290,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static ushort Sum<T>(this ArrayTransform<T> transform, Func<T, ushort> select)
 		{
+			transform.Return();
 			ushort Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -288,6 +306,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static ushort Sum<T>(this ArrayTransform<T> transform, Func<T, int, ushort> select)
 		{
+			transform.Return();
 			ushort Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -302,6 +321,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static ushort Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, ushort> select)
 		{
+			transform.Return();
 			ushort Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -316,6 +336,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static ushort Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, ushort> select)
 		{
+			transform.Return();
 			ushort Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -330,6 +351,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static ushort Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, ushort> select)
 		{
+			transform.Return();
 			ushort Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -344,6 +366,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static ushort Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, ushort> select)
 		{
+			transform.Return();
 			ushort Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -358,6 +381,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static ushort Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, ushort> select)
 		{
+			transform.Return();
 			ushort Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -374,6 +398,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static int Sum<T>(this ArrayTransform<T> transform, Func<T, int> select)
 		{
+			transform.Return();
 			int Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -390,6 +415,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static int Sum<T>(this ArrayTransform<T> transform, Func<T, int, int> select)
 		{
+			transform.Return();
 			int Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -404,6 +430,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static int Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int> select)
 		{
+			transform.Return();
 			int Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -418,6 +445,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static int Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, int> select)
 		{
+			transform.Return();
 			int Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -432,6 +460,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static int Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int> select)
 		{
+			transform.Return();
 			int Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -446,6 +475,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static int Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, int> select)
 		{
+			transform.Return();
 			int Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -460,6 +490,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static int Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, int> select)
 		{
+			transform.Return();
 			int Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -475,6 +506,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static uint Sum<T>(this ArrayTransform<T> transform, Func<T, uint> select)
 		{
+			transform.Return();
 			uint Sum = 0u;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -489,6 +521,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static uint Sum<T>(this ArrayTransform<T> transform, Func<T, int, uint> select)
 		{
+			transform.Return();
 			uint Sum = 0u;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -503,6 +536,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static uint Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, uint> select)
 		{
+			transform.Return();
 			uint Sum = 0u;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -517,6 +551,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static uint Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, uint> select)
 		{
+			transform.Return();
 			uint Sum = 0u;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -531,6 +566,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static uint Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, uint> select)
 		{
+			transform.Return();
 			uint Sum = 0u;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -545,6 +581,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static uint Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, uint> select)
 		{
+			transform.Return();
 			uint Sum = 0u;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -559,6 +596,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static uint Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, uint> select)
 		{
+			transform.Return();
 			uint Sum = 0u;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -574,6 +612,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static long Sum<T>(this ArrayTransform<T> transform, Func<T, long> select)
 		{
+			transform.Return();
 			long Sum = 0L;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -588,6 +627,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static long Sum<T>(this ArrayTransform<T> transform, Func<T, int, long> select)
 		{
+			transform.Return();
 			long Sum = 0L;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -602,6 +642,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static long Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, long> select)
 		{
+			transform.Return();
 			long Sum = 0L;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -616,6 +657,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static long Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, long> select)
 		{
+			transform.Return();
 			long Sum = 0L;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -630,6 +672,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static long Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, long> select)
 		{
+			transform.Return();
 			long Sum = 0L;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -644,6 +687,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static long Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, long> select)
 		{
+			transform.Return();
 			long Sum = 0L;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -658,6 +702,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static long Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, long> select)
 		{
+			transform.Return();
 			long Sum = 0L;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -673,6 +718,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static ulong Sum<T>(this ArrayTransform<T> transform, Func<T, ulong> select)
 		{
+			transform.Return();
 			ulong Sum = 0uL;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -687,6 +733,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static ulong Sum<T>(this ArrayTransform<T> transform, Func<T, int, ulong> select)
 		{
+			transform.Return();
 			ulong Sum = 0uL;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -701,6 +748,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static ulong Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, ulong> select)
 		{
+			transform.Return();
 			ulong Sum = 0uL;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -715,6 +763,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static ulong Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, ulong> select)
 		{
+			transform.Return();
 			ulong Sum = 0uL;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -729,6 +778,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static ulong Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, ulong> select)
 		{
+			transform.Return();
 			ulong Sum = 0uL;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -743,6 +793,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static ulong Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, ulong> select)
 		{
+			transform.Return();
 			ulong Sum = 0uL;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -757,6 +808,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static ulong Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, ulong> select)
 		{
+			transform.Return();
 			ulong Sum = 0uL;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -774,6 +826,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static float Sum<T>(this ArrayTransform<T> transform, Func<T, float> select)
 		{
+			transform.Return();
 			float Sum = 0f;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -788,6 +841,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static float Sum<T>(this ArrayTransform<T> transform, Func<T, int, float> select)
 		{
+			transform.Return();
 			float Sum = 0f;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -802,6 +856,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static float Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, float> select)
 		{
+			transform.Return();
 			float Sum = 0f;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -816,6 +871,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static float Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, float> select)
 		{
+			transform.Return();
 			float Sum = 0f;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -830,6 +886,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static float Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, float> select)
 		{
+			transform.Return();
 			float Sum = 0f;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -844,6 +901,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static float Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, float> select)
 		{
+			transform.Return();
 			float Sum = 0f;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -858,6 +916,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static float Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, float> select)
 		{
+			transform.Return();
 			float Sum = 0f;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -873,6 +932,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static double Sum<T>(this ArrayTransform<T> transform, Func<T, double> select)
 		{
+			transform.Return();
 			double Sum = 0d;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -887,6 +947,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static double Sum<T>(this ArrayTransform<T> transform, Func<T, int, double> select)
 		{
+			transform.Return();
 			double Sum = 0d;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -901,6 +962,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static double Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, double> select)
 		{
+			transform.Return();
 			double Sum = 0d;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -915,6 +977,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static double Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, double> select)
 		{
+			transform.Return();
 			double Sum = 0d;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -929,6 +992,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static double Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, double> select)
 		{
+			transform.Return();
 			double Sum = 0d;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -943,6 +1007,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static double Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, double> select)
 		{
+			transform.Return();
 			double Sum = 0d;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -957,6 +1022,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static double Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, double> select)
 		{
+			transform.Return();
 			double Sum = 0d;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -972,6 +1038,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static decimal Sum<T>(this ArrayTransform<T> transform, Func<T, decimal> select)
 		{
+			transform.Return();
 			decimal Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -986,6 +1053,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static decimal Sum<T>(this ArrayTransform<T> transform, Func<T, int, decimal> select)
 		{
+			transform.Return();
 			decimal Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -1000,6 +1068,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static decimal Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, decimal> select)
 		{
+			transform.Return();
 			decimal Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -1014,6 +1083,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static decimal Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, decimal> select)
 		{
+			transform.Return();
 			decimal Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -1028,6 +1098,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static decimal Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, decimal> select)
 		{
+			transform.Return();
 			decimal Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -1042,6 +1113,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static decimal Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, decimal> select)
 		{
+			transform.Return();
 			decimal Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
@@ -1056,6 +1128,7 @@ namespace TalraDor.Linq
 		/// </summary>
 		public static decimal Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, decimal> select)
 		{
+			transform.Return();
 			decimal Sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)

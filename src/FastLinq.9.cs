@@ -236,6 +236,7 @@ namespace TalraDor.Linq {
             this ArrayTransform<T> transform,
             Func<T, float> fit
         ) {
+            transform.Return();
             float maxFit = float.MinValue;
             int maxFitIndex = -1;
 
@@ -267,6 +268,7 @@ namespace TalraDor.Linq {
             this ArrayTransform<T> transform,
             Func<T, int, float> fit
         ) {
+            transform.Return();
             float maxFit = float.MinValue;
             int maxFitIndex = -1;
 
@@ -293,6 +295,7 @@ namespace TalraDor.Linq {
             C0 context0,
             Func<C0, T, float> fit
         ) {
+            transform.Return();
             float maxFit = float.MinValue;
             int maxFitIndex = -1;
 
@@ -320,6 +323,7 @@ namespace TalraDor.Linq {
             C0 context0,
             Func<C0, T, int, float> fit
         ) {
+            transform.Return();
             float maxFit = float.MinValue;
             int maxFitIndex = -1;
 
@@ -346,6 +350,7 @@ namespace TalraDor.Linq {
             C0 context0, C1 context1,
             Func<C0, C1, T, float> fit
         ) {
+            transform.Return();
             float maxFit = float.MinValue;
             int maxFitIndex = -1;
 
@@ -373,6 +378,7 @@ namespace TalraDor.Linq {
             C0 context0, C1 context1,
             Func<C0, C1, T, int, float> fit
         ) {
+            transform.Return();
             float maxFit = float.MinValue;
             int maxFitIndex = -1;
 
@@ -399,6 +405,7 @@ namespace TalraDor.Linq {
             C0 context0, C1 context1, C2 context2,
             Func<C0, C1, C2, T, float> fit
         ) {
+            transform.Return();
             float maxFit = float.MinValue;
             int maxFitIndex = -1;
 

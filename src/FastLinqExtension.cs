@@ -9,6 +9,7 @@ namespace TalraDor.Linq {
 		/// value select yields. select also receives the element's position in Data.
 		/// </summary>
 		public static sbyte Max<T>(this ArrayTransform<T> transform, Func<T, int, sbyte> select) {
+			transform.Return();
 			// Seeding with sbyte.MinValue means an empty range returns -128 instead of throwing,
 			// unlike Enumerable.Max. The caller cannot tell an empty range from one whose largest
 			// result is -128.
@@ -47,6 +48,7 @@ namespace TalraDor.Linq {
 		/// without capturing variables. This form does not pass the element's position.
 		/// </summary>
 		public static sbyte Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, sbyte> select) {
+			transform.Return();
 			sbyte ret = sbyte.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -67,6 +69,7 @@ namespace TalraDor.Linq {
 		/// position in Data.
 		/// </summary>
 		public static sbyte Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, sbyte> select) {
+			transform.Return();
 			sbyte ret = sbyte.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -87,6 +90,7 @@ namespace TalraDor.Linq {
 		/// passed.
 		/// </summary>
 		public static sbyte Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, sbyte> select) {
+			transform.Return();
 			sbyte ret = sbyte.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -107,6 +111,7 @@ namespace TalraDor.Linq {
 		/// call.
 		/// </summary>
 		public static sbyte Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, sbyte> select) {
+			transform.Return();
 			sbyte ret = sbyte.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -127,6 +132,7 @@ namespace TalraDor.Linq {
 		/// position.
 		/// </summary>
 		public static sbyte Max<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, sbyte> select) {
+			transform.Return();
 			sbyte ret = sbyte.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -145,6 +151,7 @@ namespace TalraDor.Linq {
 		
 		#region byte Max
 		public static byte Max<T>(this ArrayTransform<T> transform, Func<T, byte> select) {
+			transform.Return();
 			// Unsigned results start at 0, so an empty range returns 0, the same as a range whose
 			// largest result is 0.
 			byte ret = byte.MinValue;
@@ -165,6 +172,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static byte Max<T>(this ArrayTransform<T> transform, Func<T, int, byte> select) {
+			transform.Return();
 			byte ret = byte.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -181,6 +189,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static byte Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, byte> select) {
+			transform.Return();
 			byte ret = byte.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -197,6 +206,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static byte Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, byte> select) {
+			transform.Return();
 			byte ret = byte.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -213,6 +223,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static byte Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, byte> select) {
+			transform.Return();
 			byte ret = byte.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -229,6 +240,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static byte Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, byte> select) {
+			transform.Return();
 			byte ret = byte.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -245,6 +257,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static byte Max<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, byte> select) {
+			transform.Return();
 			byte ret = byte.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -263,6 +276,7 @@ namespace TalraDor.Linq {
 		
 		#region short Max
 		public static short Max<T>(this ArrayTransform<T> transform, Func<T, short> select) {
+			transform.Return();
 			// Seeding with short.MinValue makes an empty range return -32768, indistinguishable
 			// from a range whose largest result is -32768.
 			short ret = short.MinValue;
@@ -281,6 +295,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static short Max<T>(this ArrayTransform<T> transform, Func<T, int, short> select) {
+			transform.Return();
 			short ret = short.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -297,6 +312,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static short Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, short> select) {
+			transform.Return();
 			short ret = short.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -313,6 +329,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static short Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, short> select) {
+			transform.Return();
 			short ret = short.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -329,6 +346,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static short Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, short> select) {
+			transform.Return();
 			short ret = short.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -345,6 +363,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static short Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, short> select) {
+			transform.Return();
 			short ret = short.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -361,6 +380,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static short Max<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, short> select) {
+			transform.Return();
 			short ret = short.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -379,6 +399,7 @@ namespace TalraDor.Linq {
 		
 		#region ushort Max
 		public static ushort Max<T>(this ArrayTransform<T> transform, Func<T, ushort> select) {
+			transform.Return();
 			// Unsigned results start at 0, so an empty range and a range of all-zero results both
 			// return 0.
 			ushort ret = ushort.MinValue;
@@ -397,6 +418,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static ushort Max<T>(this ArrayTransform<T> transform, Func<T, int, ushort> select) {
+			transform.Return();
 			ushort ret = ushort.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -413,6 +435,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static ushort Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, ushort> select) {
+			transform.Return();
 			ushort ret = ushort.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -429,6 +452,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static ushort Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, ushort> select) {
+			transform.Return();
 			ushort ret = ushort.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -445,6 +469,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static ushort Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, ushort> select) {
+			transform.Return();
 			ushort ret = ushort.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -461,6 +486,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static ushort Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, ushort> select) {
+			transform.Return();
 			ushort ret = ushort.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -477,6 +503,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static ushort Max<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, ushort> select) {
+			transform.Return();
 			ushort ret = ushort.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -495,6 +522,7 @@ namespace TalraDor.Linq {
 		
 		#region int Max
 		public static int Max<T>(this ArrayTransform<T> transform, Func<T, int> select) {
+			transform.Return();
 			// Seeding with int.MinValue makes an empty range return -2147483648 rather than
 			// throwing. A caller that must detect emptiness has to compare StartIndex with
 			// OnePastLastIndex itself.
@@ -518,6 +546,7 @@ namespace TalraDor.Linq {
 		/// argument is still the position in Data, not a value to compare.
 		/// </summary>
 		public static int Max<T>(this ArrayTransform<T> transform, Func<T, int, int> select) {
+			transform.Return();
 			int ret = int.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -534,6 +563,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static int Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int> select) {
+			transform.Return();
 			int ret = int.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -550,6 +580,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static int Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, int> select) {
+			transform.Return();
 			int ret = int.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -566,6 +597,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static int Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int> select) {
+			transform.Return();
 			int ret = int.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -582,6 +614,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static int Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, int> select) {
+			transform.Return();
 			int ret = int.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -598,6 +631,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static int Max<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, int> select) {
+			transform.Return();
 			int ret = int.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -616,6 +650,7 @@ namespace TalraDor.Linq {
 		
 		#region uint Max
 		public static uint Max<T>(this ArrayTransform<T> transform, Func<T, uint> select) {
+			transform.Return();
 			// Unsigned results start at 0, so an empty range returns 0, the same as a range whose
 			// largest result is 0.
 			uint ret = uint.MinValue;
@@ -634,6 +669,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static uint Max<T>(this ArrayTransform<T> transform, Func<T, int, uint> select) {
+			transform.Return();
 			uint ret = uint.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -650,6 +686,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static uint Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, uint> select) {
+			transform.Return();
 			uint ret = uint.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -666,6 +703,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static uint Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, uint> select) {
+			transform.Return();
 			uint ret = uint.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -682,6 +720,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static uint Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, uint> select) {
+			transform.Return();
 			uint ret = uint.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -698,6 +737,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static uint Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, uint> select) {
+			transform.Return();
 			uint ret = uint.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -714,6 +754,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static uint Max<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, uint> select) {
+			transform.Return();
 			uint ret = uint.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -732,6 +773,7 @@ namespace TalraDor.Linq {
 		
 		#region long Max
 		public static long Max<T>(this ArrayTransform<T> transform, Func<T, long> select) {
+			transform.Return();
 			// Seeding with long.MinValue makes an empty range return that value instead of
 			// throwing, and it cannot be told apart from a real result of long.MinValue.
 			long ret = long.MinValue;
@@ -750,6 +792,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static long Max<T>(this ArrayTransform<T> transform, Func<T, int, long> select) {
+			transform.Return();
 			long ret = long.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -766,6 +809,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static long Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, long> select) {
+			transform.Return();
 			long ret = long.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -782,6 +826,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static long Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, long> select) {
+			transform.Return();
 			long ret = long.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -798,6 +843,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static long Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, long> select) {
+			transform.Return();
 			long ret = long.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -814,6 +860,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static long Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, long> select) {
+			transform.Return();
 			long ret = long.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -830,6 +877,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static long Max<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, long> select) {
+			transform.Return();
 			long ret = long.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -848,6 +896,7 @@ namespace TalraDor.Linq {
 		
 		#region ulong Max
 		public static ulong Max<T>(this ArrayTransform<T> transform, Func<T, ulong> select) {
+			transform.Return();
 			// Unsigned results start at 0, so an empty range and a range of all-zero results both
 			// return 0.
 			ulong ret = ulong.MinValue;
@@ -866,6 +915,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static ulong Max<T>(this ArrayTransform<T> transform, Func<T, int, ulong> select) {
+			transform.Return();
 			ulong ret = ulong.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -882,6 +932,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static ulong Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, ulong> select) {
+			transform.Return();
 			ulong ret = ulong.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -898,6 +949,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static ulong Max<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, ulong> select) {
+			transform.Return();
 			ulong ret = ulong.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -914,6 +966,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static ulong Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, ulong> select) {
+			transform.Return();
 			ulong ret = ulong.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -930,6 +983,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static ulong Max<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, ulong> select) {
+			transform.Return();
 			ulong ret = ulong.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -946,6 +1000,7 @@ namespace TalraDor.Linq {
 		}
 		
 		public static ulong Max<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, ulong> select) {
+			transform.Return();
 			ulong ret = ulong.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
@@ -968,6 +1023,7 @@ namespace TalraDor.Linq {
 		/// that NaN results are ignored.
 		/// </summary>
 		public static float Max<T>(this ArrayTransform<T> transform, Func<T, float> select) {
+			transform.Return();
 			// float.MinValue is the lowest finite float, not negative infinity. If the range is
 			// empty, or every result is NaN or negative infinity, the method returns
 			// float.MinValue, a value select never produced. For example, results of -Infinity and
@@ -996,6 +1052,7 @@ namespace TalraDor.Linq {
 		/// its ordinal within the range.
 		/// </summary>
 		public static float Max<T>(this ArrayTransform<T> transform, Func<T, int, float> select) {
+			transform.Return();
 			float ret = float.MinValue;
 			var array = transform.Data;
 			int start = transform.StartIndex;
