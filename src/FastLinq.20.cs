@@ -567,7 +567,7 @@ namespace TalraDor.Linq
                 // The source index is read into the borrowed Data before its slot in the shared
                 // buffer could be overwritten by the next line.
                 returnTransform.Data[returnTransform.BorrowStartIndex + i] = _tmpIndexes[transform.StartIndex + i];
-                _tmpIndexes[returnTransform.StartIndex + i] = i;
+                _tmpIndexes[returnTransform.StartIndex + i] = returnTransform.BorrowStartIndex + i;
             }
             // Return comes after the loop for the same reason as in Select: every source index has
             // already been copied out.

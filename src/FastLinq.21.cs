@@ -539,12 +539,13 @@ namespace TalraDor.Linq {
 
         public static ArrayTransform<int> Range(int start, int length) {
             // The values live in a borrowed int array at BorrowStartIndex. The indices stored in
-            // the buffer are relative to that offset, starting at 0.
+            // the buffer are positions in that array, starting at BorrowStartIndex.
             ArrayTransform<int> result = ArrayTransform<int>.BorrowIntArray(length);
             for (int i = 0; i < length; i++) {
-                // For example, Range(5, 3) writes the values 5, 6, 7 and the indices 0, 1, 2.
+                // For example, Range(5, 3) at BorrowStartIndex 4 writes the values 5, 6, 7 and the
+                // indices 4, 5, 6.
                 result.Data[result.BorrowStartIndex + i] = start + i;
-                _tmpIndexes[result.StartIndex + i] = i;
+                _tmpIndexes[result.StartIndex + i] = result.BorrowStartIndex + i;
             }
             return result;
         }
