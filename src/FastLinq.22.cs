@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 namespace TalraDor.Linq
@@ -427,7 +428,7 @@ namespace TalraDor.Linq
 				int endAfterOp = alignedStart + size;
 
 				// The array is sized in elements, so byte-sized types use endAfterOp directly.
-				EnsureArraySize(ref _tmpPrimitiveArray.SByteArray, endAfterOp, _tmpByteArrayStart > 0);
+				EnsureArraySize(ref _tmpPrimitiveArray.SByteArray, endAfterOp, false);
 				_tmpByteArrayStart = endAfterOp;
 
 				// The constructor also reserves size slots in _tmpIndexes. Return rewinds both
@@ -446,7 +447,7 @@ namespace TalraDor.Linq
 				int alignedStart = (_tmpByteArrayStart + bytesPerItem - 1) / bytesPerItem;
 				int endAfterOp = alignedStart + size;
 
-				EnsureArraySize(ref _tmpPrimitiveArray.ByteArray, endAfterOp, _tmpByteArrayStart > 0);
+				EnsureArraySize(ref _tmpPrimitiveArray.ByteArray, endAfterOp, false);
 				_tmpByteArrayStart = endAfterOp;
 
 				return new ArrayTransform<byte>(_tmpPrimitiveArray.ByteArray, size)
@@ -467,7 +468,7 @@ namespace TalraDor.Linq
 
 				// Sized with the byte count, which over-allocates in elements but always covers
 				// alignedStart + size.
-				EnsureArraySize(ref _tmpPrimitiveArray.ShortArray, endAfterOp, _tmpByteArrayStart > 0);
+				EnsureArraySize(ref _tmpPrimitiveArray.ShortArray, endAfterOp, false);
 				_tmpByteArrayStart = endAfterOp;
 
 				return new ArrayTransform<short>(_tmpPrimitiveArray.ShortArray, size)
@@ -484,7 +485,7 @@ namespace TalraDor.Linq
 				int alignedStart = (_tmpByteArrayStart + bytesPerItem - 1) / bytesPerItem;
 				int endAfterOp = (alignedStart + size) * bytesPerItem;
 
-				EnsureArraySize(ref _tmpPrimitiveArray.UShortArray, endAfterOp, _tmpByteArrayStart > 0);
+				EnsureArraySize(ref _tmpPrimitiveArray.UShortArray, endAfterOp, false);
 				_tmpByteArrayStart = endAfterOp;
 
 				return new ArrayTransform<ushort>(_tmpPrimitiveArray.UShortArray, size)
@@ -501,7 +502,7 @@ namespace TalraDor.Linq
 				int alignedStart = (_tmpByteArrayStart + bytesPerItem - 1) / bytesPerItem;
 				int endAfterOp = (alignedStart + size) * bytesPerItem;
 
-				EnsureArraySize(ref _tmpPrimitiveArray.IntArray, endAfterOp, _tmpByteArrayStart > 0);
+				EnsureArraySize(ref _tmpPrimitiveArray.IntArray, endAfterOp, false);
 				_tmpByteArrayStart = endAfterOp;
 
 				return new ArrayTransform<int>(_tmpPrimitiveArray.IntArray, size)
@@ -518,7 +519,7 @@ namespace TalraDor.Linq
 				int alignedStart = (_tmpByteArrayStart + bytesPerItem - 1) / bytesPerItem;
 				int endAfterOp = (alignedStart + size) * bytesPerItem;
 
-				EnsureArraySize(ref _tmpPrimitiveArray.UIntArray, endAfterOp, _tmpByteArrayStart > 0);
+				EnsureArraySize(ref _tmpPrimitiveArray.UIntArray, endAfterOp, false);
 				_tmpByteArrayStart = endAfterOp;
 
 				return new ArrayTransform<uint>(_tmpPrimitiveArray.UIntArray, size)
@@ -535,7 +536,7 @@ namespace TalraDor.Linq
 				int alignedStart = (_tmpByteArrayStart + bytesPerItem - 1) / bytesPerItem;
 				int endAfterOp = (alignedStart + size) * bytesPerItem;
 
-				EnsureArraySize(ref _tmpPrimitiveArray.LongArray, endAfterOp, _tmpByteArrayStart > 0);
+				EnsureArraySize(ref _tmpPrimitiveArray.LongArray, endAfterOp, false);
 				_tmpByteArrayStart = endAfterOp;
 
 				return new ArrayTransform<long>(_tmpPrimitiveArray.LongArray, size)
@@ -552,7 +553,7 @@ namespace TalraDor.Linq
 				int alignedStart = (_tmpByteArrayStart + bytesPerItem - 1) / bytesPerItem;
 				int endAfterOp = (alignedStart + size) * bytesPerItem;
 
-				EnsureArraySize(ref _tmpPrimitiveArray.ULongArray, endAfterOp, _tmpByteArrayStart > 0);
+				EnsureArraySize(ref _tmpPrimitiveArray.ULongArray, endAfterOp, false);
 				_tmpByteArrayStart = endAfterOp;
 
 				return new ArrayTransform<ulong>(_tmpPrimitiveArray.ULongArray, size)
@@ -569,7 +570,7 @@ namespace TalraDor.Linq
 				int alignedStart = (_tmpByteArrayStart + bytesPerItem - 1) / bytesPerItem;
 				int endAfterOp = (alignedStart + size) * bytesPerItem;
 
-				EnsureArraySize(ref _tmpPrimitiveArray.FloatArray, endAfterOp, _tmpByteArrayStart > 0);
+				EnsureArraySize(ref _tmpPrimitiveArray.FloatArray, endAfterOp, false);
 				_tmpByteArrayStart = endAfterOp;
 
 				return new ArrayTransform<float>(_tmpPrimitiveArray.FloatArray, size)
@@ -586,7 +587,7 @@ namespace TalraDor.Linq
 				int alignedStart = (_tmpByteArrayStart + bytesPerItem - 1) / bytesPerItem;
 				int endAfterOp = (alignedStart + size) * bytesPerItem;
 
-				EnsureArraySize(ref _tmpPrimitiveArray.DoubleArray, endAfterOp, _tmpByteArrayStart > 0);
+				EnsureArraySize(ref _tmpPrimitiveArray.DoubleArray, endAfterOp, false);
 				_tmpByteArrayStart = endAfterOp;
 
 				return new ArrayTransform<double>(_tmpPrimitiveArray.DoubleArray, size)
@@ -603,7 +604,7 @@ namespace TalraDor.Linq
 				int alignedStart = (_tmpByteArrayStart + bytesPerItem - 1) / bytesPerItem;
 				int endAfterOp = (alignedStart + size) * bytesPerItem;
 
-				EnsureArraySize(ref _tmpPrimitiveArray.DecimalArray, endAfterOp, _tmpByteArrayStart > 0);
+				EnsureArraySize(ref _tmpPrimitiveArray.DecimalArray, endAfterOp, false);
 				_tmpByteArrayStart = endAfterOp;
 
 				return new ArrayTransform<decimal>(_tmpPrimitiveArray.DecimalArray, size)
@@ -620,7 +621,7 @@ namespace TalraDor.Linq
 				int alignedStart = (_tmpByteArrayStart + bytesPerItem - 1) / bytesPerItem;
 				int endAfterOp = alignedStart + size;
 
-				EnsureArraySize(ref _tmpPrimitiveArray.BoolArray, endAfterOp, _tmpByteArrayStart > 0);
+				EnsureArraySize(ref _tmpPrimitiveArray.BoolArray, endAfterOp, false);
 				_tmpByteArrayStart = endAfterOp;
 
 				return new ArrayTransform<bool>(_tmpPrimitiveArray.BoolArray, size)
@@ -637,7 +638,7 @@ namespace TalraDor.Linq
 				int alignedStart = (_tmpByteArrayStart + bytesPerItem - 1) / bytesPerItem;
 				int endAfterOp = (alignedStart + size) * bytesPerItem;
 
-				EnsureArraySize(ref _tmpPrimitiveArray.CharArray, endAfterOp, _tmpByteArrayStart > 0);
+				EnsureArraySize(ref _tmpPrimitiveArray.CharArray, endAfterOp, false);
 				_tmpByteArrayStart = endAfterOp;
 
 				return new ArrayTransform<char>(_tmpPrimitiveArray.CharArray, size)
@@ -682,7 +683,7 @@ namespace TalraDor.Linq
 					case BorrowType.None:
 						break;
 					case BorrowType.Primitive:
-						_tmpByteArrayStart = BorrowStartIndex;
+						_tmpByteArrayStart = BorrowStartIndex * Unsafe.SizeOf<T>();
 						break;
 					case BorrowType.Object:
 						// Rewinds the pool for this struct's element type T. A Return on a
@@ -706,10 +707,11 @@ namespace TalraDor.Linq
 
 				replacement.InitialStartIndex = InitialStartIndex;
 
-				// With a matching borrow kind, the replacement inherits the older start. Otherwise
-				// this borrow's pool is rewound now.
-				if (replacement.BorrowType == BorrowType)
-					replacement.BorrowStartIndex = BorrowStartIndex;
+				// With a matching borrow kind, and for Object the same element type, the replacement
+				// inherits the older start, in its own elements (rounded up). Otherwise this borrow's
+				// pool is rewound now.
+				if (replacement.BorrowType == BorrowType && (BorrowType != BorrowType.Object || typeof(T) == typeof(U)))
+					replacement.BorrowStartIndex = (BorrowStartIndex * Unsafe.SizeOf<T>() + Unsafe.SizeOf<U>() - 1) / Unsafe.SizeOf<U>();
 				else
 				{
 					switch (BorrowType)
@@ -717,7 +719,7 @@ namespace TalraDor.Linq
 						case BorrowType.None:
 							break;
 						case BorrowType.Primitive:
-							_tmpByteArrayStart = BorrowStartIndex;
+							_tmpByteArrayStart = BorrowStartIndex * Unsafe.SizeOf<T>();
 							break;
 						case BorrowType.Object:
 							ArrayBorrow<T>.ArrayStart = BorrowStartIndex;
