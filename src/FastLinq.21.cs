@@ -603,7 +603,7 @@ namespace TalraDor.Linq {
             else if (array.Length < minCapacity) {
                 //lets find suitable size
                 int newCapacity = GetDuplicateCapacity(array.Length, minCapacity);
-                Array[] newArrayCapacity = new Array[newCapacity];
+                Array newArrayCapacity = Array.CreateInstance(array.GetType().GetElementType(), newCapacity);
                 if (preserveData)
                     Array.Copy(array, newArrayCapacity, array.Length);
 
