@@ -38,7 +38,7 @@ namespace TalraDor.Linq
             transform.Return();
             // 127 is SByte.MaxValue, so any covered element below 127 replaces it. An empty range
             // and a range whose smallest element is 127 both return 127.
-            SByte min = 127;
+            SByte min = SByte.MaxValue;
             SByte[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -68,7 +68,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, Func<T, SByte> select)
         {
             transform.Return();
-            SByte min = 127;
+            SByte min = SByte.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -92,7 +92,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, Func<T, Int32, SByte> select)
         {
             transform.Return();
-            SByte min = 127;
+            SByte min = SByte.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -117,7 +117,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, SByte> select)
         {
             transform.Return();
-            SByte min = 127;
+            SByte min = SByte.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -139,7 +139,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int32, SByte> select)
         {
             transform.Return();
-            SByte min = 127;
+            SByte min = SByte.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -162,7 +162,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, SByte> select)
         {
             transform.Return();
-            SByte min = 127;
+            SByte min = SByte.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -185,7 +185,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Int32, SByte> select)
         {
             transform.Return();
-            SByte min = 127;
+            SByte min = SByte.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -208,7 +208,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, SByte> select)
         {
             transform.Return();
-            SByte min = 127;
+            SByte min = SByte.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -235,7 +235,7 @@ namespace TalraDor.Linq
             transform.Return();
             // 255 is Byte.MaxValue. Any value a Byte can hold is at most this, so the start value
             // never hides a real element.
-            Byte min = 255;
+            Byte min = Byte.MaxValue;
             Byte[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -256,7 +256,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, Func<T, Byte> select)
         {
             transform.Return();
-            Byte min = 255;
+            Byte min = Byte.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -279,7 +279,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, Func<T, Int32, Byte> select)
         {
             transform.Return();
-            Byte min = 255;
+            Byte min = Byte.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -298,7 +298,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Byte> select)
         {
             transform.Return();
-            Byte min = 255;
+            Byte min = Byte.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -317,7 +317,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int32, Byte> select)
         {
             transform.Return();
-            Byte min = 255;
+            Byte min = Byte.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -336,7 +336,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Byte> select)
         {
             transform.Return();
-            Byte min = 255;
+            Byte min = Byte.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -355,7 +355,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Int32, Byte> select)
         {
             transform.Return();
-            Byte min = 255;
+            Byte min = Byte.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -374,7 +374,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, Byte> select)
         {
             transform.Return();
-            Byte min = 255;
+            Byte min = Byte.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -400,7 +400,7 @@ namespace TalraDor.Linq
             transform.Return();
             // 32767 is Int16.MaxValue. Negative elements replace it as expected, for example
             // elements -5 and 3 give -5.
-            Int16 min = 32767;
+            Int16 min = Int16.MaxValue;
             Int16[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -421,7 +421,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, Func<T, Int16> select)
         {
             transform.Return();
-            Int16 min = 32767;
+            Int16 min = Int16.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -443,7 +443,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, Func<T, Int32, Int16> select)
         {
             transform.Return();
-            Int16 min = 32767;
+            Int16 min = Int16.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -462,7 +462,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int16> select)
         {
             transform.Return();
-            Int16 min = 32767;
+            Int16 min = Int16.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -481,7 +481,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int32, Int16> select)
         {
             transform.Return();
-            Int16 min = 32767;
+            Int16 min = Int16.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -500,7 +500,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Int16> select)
         {
             transform.Return();
-            Int16 min = 32767;
+            Int16 min = Int16.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -519,7 +519,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Int32, Int16> select)
         {
             transform.Return();
-            Int16 min = 32767;
+            Int16 min = Int16.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -538,7 +538,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, Int16> select)
         {
             transform.Return();
-            Int16 min = 32767;
+            Int16 min = Int16.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -562,7 +562,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<UInt16> transform)
         {
             transform.Return();
-            UInt16 min = 65535;
+            UInt16 min = UInt16.MaxValue;
             UInt16[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -583,7 +583,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, Func<T, UInt16> select)
         {
             transform.Return();
-            UInt16 min = 65535;
+            UInt16 min = UInt16.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -605,7 +605,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, Func<T, Int32, UInt16> select)
         {
             transform.Return();
-            UInt16 min = 65535;
+            UInt16 min = UInt16.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -624,7 +624,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, UInt16> select)
         {
             transform.Return();
-            UInt16 min = 65535;
+            UInt16 min = UInt16.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -643,7 +643,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int32, UInt16> select)
         {
             transform.Return();
-            UInt16 min = 65535;
+            UInt16 min = UInt16.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -662,7 +662,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, UInt16> select)
         {
             transform.Return();
-            UInt16 min = 65535;
+            UInt16 min = UInt16.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -681,7 +681,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Int32, UInt16> select)
         {
             transform.Return();
-            UInt16 min = 65535;
+            UInt16 min = UInt16.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -700,7 +700,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, UInt16> select)
         {
             transform.Return();
-            UInt16 min = 65535;
+            UInt16 min = UInt16.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -726,7 +726,7 @@ namespace TalraDor.Linq
         {
             transform.Return();
             // 2147483647 is Int32.MaxValue, written as a literal.
-            Int32 min = 2147483647;
+            Int32 min = Int32.MaxValue;
             Int32[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -747,7 +747,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, Func<T, Int32> select)
         {
             transform.Return();
-            Int32 min = 2147483647;
+            Int32 min = Int32.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -771,7 +771,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, Func<T, Int32, Int32> select)
         {
             transform.Return();
-            Int32 min = 2147483647;
+            Int32 min = Int32.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -790,7 +790,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int32> select)
         {
             transform.Return();
-            Int32 min = 2147483647;
+            Int32 min = Int32.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -809,7 +809,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int32, Int32> select)
         {
             transform.Return();
-            Int32 min = 2147483647;
+            Int32 min = Int32.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -828,7 +828,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Int32> select)
         {
             transform.Return();
-            Int32 min = 2147483647;
+            Int32 min = Int32.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -847,7 +847,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Int32, Int32> select)
         {
             transform.Return();
-            Int32 min = 2147483647;
+            Int32 min = Int32.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -866,7 +866,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, Int32> select)
         {
             transform.Return();
-            Int32 min = 2147483647;
+            Int32 min = Int32.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -891,7 +891,7 @@ namespace TalraDor.Linq
         {
             transform.Return();
             // 4294967295 is UInt32.MaxValue. The literal is typed uint, so no cast is needed.
-            UInt32 min = 4294967295;
+            UInt32 min = UInt32.MaxValue;
             UInt32[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -912,7 +912,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, Func<T, UInt32> select)
         {
             transform.Return();
-            UInt32 min = 4294967295;
+            UInt32 min = UInt32.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -931,7 +931,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, Func<T, Int32, UInt32> select)
         {
             transform.Return();
-            UInt32 min = 4294967295;
+            UInt32 min = UInt32.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -950,7 +950,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, UInt32> select)
         {
             transform.Return();
-            UInt32 min = 4294967295;
+            UInt32 min = UInt32.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -969,7 +969,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int32, UInt32> select)
         {
             transform.Return();
-            UInt32 min = 4294967295;
+            UInt32 min = UInt32.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -988,7 +988,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, UInt32> select)
         {
             transform.Return();
-            UInt32 min = 4294967295;
+            UInt32 min = UInt32.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -1007,7 +1007,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Int32, UInt32> select)
         {
             transform.Return();
-            UInt32 min = 4294967295;
+            UInt32 min = UInt32.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -1026,7 +1026,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, UInt32> select)
         {
             transform.Return();
-            UInt32 min = 4294967295;
+            UInt32 min = UInt32.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -1051,7 +1051,7 @@ namespace TalraDor.Linq
         {
             transform.Return();
             // 9223372036854775807 is Int64.MaxValue.
-            Int64 min = 9223372036854775807;
+            Int64 min = Int64.MaxValue;
             Int64[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -1072,7 +1072,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, Func<T, Int64> select)
         {
             transform.Return();
-            Int64 min = 9223372036854775807;
+            Int64 min = Int64.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -1095,7 +1095,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, Func<T, Int32, Int64> select)
         {
             transform.Return();
-            Int64 min = 9223372036854775807;
+            Int64 min = Int64.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -1114,7 +1114,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int64> select)
         {
             transform.Return();
-            Int64 min = 9223372036854775807;
+            Int64 min = Int64.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -1133,7 +1133,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, Func<C0, T, Int32, Int64> select)
         {
             transform.Return();
-            Int64 min = 9223372036854775807;
+            Int64 min = Int64.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
@@ -1152,7 +1152,7 @@ namespace TalraDor.Linq
         (this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, Int64> select)
         {
             transform.Return();
-            Int64 min = 9223372036854775807;
+            Int64 min = Int64.MaxValue;
             T[] data = transform.Data;
             Int32 i = transform.StartIndex;
             while (i < transform.OnePastLastIndex)
