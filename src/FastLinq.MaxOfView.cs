@@ -24,20 +24,19 @@ namespace TalraDor.Linq {
 				// list, not Data. Each entry is the position in Data to read. For example,
 				// StartIndex 2, OnePastLastIndex 4, _tmpIndexes[2] = 7 and _tmpIndexes[3] = 0
 				// visit Data[7] and then Data[0].
-				var i2 = _tmpIndexes[start];
+				var index = _tmpIndexes[start];
 				// select runs exactly once per entry of the index list. If the same position
 				// appears twice, that element is passed twice, which matters only if select has
 				// side effects.
-				var i1 = array[i2];
-				// The int handed to select is the element's position in Data (i2), not its ordinal
+				var item = array[index];
+				// The int handed to select is the element's position in Data (index), not its ordinal
 				// within the range. In the example above, select sees 7 and then 0, never 2 or 3.
-				var v = select( i1, i2);
+				var v = select( item, index);
 				
 				// Only a strictly larger result replaces ret, so ties keep the value already held.
 				// For integer results the visiting order therefore never changes the returned
 				// value.
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -53,12 +52,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -74,12 +72,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -95,12 +92,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -116,12 +112,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -137,12 +132,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  context2,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  context2,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -158,14 +152,13 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( item);
 				
 				// Because ret starts at 0, the first element only replaces it when its result is
 				// above 0. A range of all-zero results still returns 0.
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -177,12 +170,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -194,12 +186,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -211,12 +202,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -228,12 +218,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -245,12 +234,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -262,12 +250,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  context2,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  context2,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -283,12 +270,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -300,12 +286,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -317,12 +302,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -334,12 +318,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -351,12 +334,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -368,12 +350,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -385,12 +366,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  context2,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  context2,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -406,12 +386,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -423,12 +402,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -440,12 +418,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -457,12 +434,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -474,12 +450,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -491,12 +466,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -508,12 +482,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  context2,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  context2,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -530,12 +503,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -551,12 +523,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -568,12 +539,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -585,12 +555,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -602,12 +571,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -619,12 +587,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -636,12 +603,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  context2,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  context2,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -657,12 +623,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -674,12 +639,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -691,12 +655,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -708,12 +671,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -725,12 +687,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -742,12 +703,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -759,12 +719,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  context2,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  context2,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -780,12 +739,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -797,12 +755,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -814,12 +771,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -831,12 +787,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -848,12 +803,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -865,12 +819,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -882,12 +835,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  context2,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  context2,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -903,12 +855,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -920,12 +871,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -937,12 +887,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -954,12 +903,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -971,12 +919,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -988,12 +935,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  item, index);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -1005,12 +951,11 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( context0,  context1,  context2,  i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( context0,  context1,  context2,  item);
 				
-				bool r = v <= ret ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -1032,16 +977,13 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( i1);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( item);
 				
-				// NaN compares false with everything, so !(v > ret) keeps the current maximum
-				// whenever select returns NaN, and a NaN result never becomes the answer. Written
-				// as v <= ret, a NaN would replace ret, and every later comparison against NaN
-				// would also be false, so ret would stay NaN.
-				bool r = !(v > ret) ;
-				if(!r) ret = v;
+				// NaN compares false with everything, so v > ret keeps the current maximum whenever
+				// select returns NaN, and a NaN result never becomes the answer.
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
@@ -1057,14 +999,13 @@ namespace TalraDor.Linq {
 			var array = transform.Data;
 			int start = transform.StartIndex;
 			while(start < transform.OnePastLastIndex){
-				var i2 = _tmpIndexes[start];
-				var i1 = array[i2];
-				var v = select( i1, i2);
+				var index = _tmpIndexes[start];
+				var item = array[index];
+				var v = select( item, index);
 				
 				// Same rule as the single-argument float form: NaN results are skipped, and a
 				// range with only NaN or negative infinity returns float.MinValue.
-				bool r = !(v > ret) ;
-				if(!r) ret = v;
+				if(v > ret) ret = v;
 				start+=1;
 			}
 			return ret;
