@@ -18,19 +18,19 @@ namespace TalraDor.Linq
 			// The compound += on sbyte adds as int and then narrows back to sbyte. In an unchecked
 			// build, 100 + 100 gives -56 instead of 200. Use a wider overload when the total can
 			// leave the -128..127 range.
-			sbyte Sum = 0;
+			sbyte sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
 				// The loop variable is a position in _tmpIndexes, not in Data. The entry at that
 				// position is what indexes Data. If it is negative or past Data.Length, the array
 				// access throws IndexOutOfRangeException.
-				var value = _tmpIndexes[index];
+				var dataIndex = _tmpIndexes[index];
 				// The context values are passed through unchanged on every call, so select can use
 				// outside state without a capturing lambda.
-				Sum += select(context0, context1, data[value]);
+				sum += select(context0, context1, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Same as the overload above, except select also receives the element's index in Data.
@@ -38,17 +38,17 @@ namespace TalraDor.Linq
 		public static sbyte Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, sbyte> select)
 		{
 			transform.Return();
-			sbyte Sum = 0;
+			sbyte sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
+				var dataIndex = _tmpIndexes[index];
 				// The index passed to select is the element's position in Data, not its position
 				// within the filtered range. For example, if the selection holds Data[4] and
 				// Data[9], select sees 4 and 9, not 0 and 1.
-				Sum += select(context0, context1, data[value], value);
+				sum += select(context0, context1, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Three-context variant of the sbyte sum. It has the same wraparound behaviour as the
@@ -57,14 +57,14 @@ namespace TalraDor.Linq
 		public static sbyte Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, sbyte> select)
 		{
 			transform.Return();
-			sbyte Sum = 0;
+			sbyte sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, context2, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, context2, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Sums one byte per selected element. The running total is itself a byte, so in an
@@ -74,16 +74,16 @@ namespace TalraDor.Linq
 		public static byte Sum<T>(this ArrayTransform<T> transform, Func<T, byte> select)
 		{
 			transform.Return();
-			byte Sum = 0;
+			byte sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
+				var dataIndex = _tmpIndexes[index];
 				// The byte result of select is added as int and truncated back to byte, so
 				// wraparound happens on every step, not only at the end.
-				Sum += select(data[value]);
+				sum += select(data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Byte sum where select also receives the element's index in Data, not its position in the
@@ -92,15 +92,15 @@ namespace TalraDor.Linq
 		public static byte Sum<T>(this ArrayTransform<T> transform, Func<T, int, byte> select)
 		{
 			transform.Return();
-			byte Sum = 0;
+			byte sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
+				var dataIndex = _tmpIndexes[index];
 				// The second argument is the Data index read from _tmpIndexes.
-				Sum += select(data[value], value);
+				sum += select(data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Byte sum with one context value passed unchanged to every select call.
@@ -108,14 +108,14 @@ namespace TalraDor.Linq
 		public static byte Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, byte> select)
 		{
 			transform.Return();
-			byte Sum = 0;
+			byte sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Byte sum with one context value plus the element's Data index.
@@ -123,14 +123,14 @@ namespace TalraDor.Linq
 		public static byte Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, byte> select)
 		{
 			transform.Return();
-			byte Sum = 0;
+			byte sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Byte sum with two context values.
@@ -138,14 +138,14 @@ namespace TalraDor.Linq
 		public static byte Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, byte> select)
 		{
 			transform.Return();
-			byte Sum = 0;
+			byte sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Byte sum with two context values plus the element's Data index.
@@ -153,14 +153,14 @@ namespace TalraDor.Linq
 		public static byte Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, byte> select)
 		{
 			transform.Return();
-			byte Sum = 0;
+			byte sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Byte sum with three context values. It wraps modulo 256 like the others.
@@ -168,14 +168,14 @@ namespace TalraDor.Linq
 		public static byte Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, byte> select)
 		{
 			transform.Return();
-			byte Sum = 0;
+			byte sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, context2, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, context2, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Sums one short per selected element, with the total held in a short. In an unchecked
@@ -184,15 +184,15 @@ namespace TalraDor.Linq
 		public static short Sum<T>(this ArrayTransform<T> transform, Func<T, short> select)
 		{
 			transform.Return();
-			short Sum = 0;
+			short sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
+				var dataIndex = _tmpIndexes[index];
 				// The addition is done as int and narrowed back to short on every step.
-				Sum += select(data[value]);
+				sum += select(data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Short sum where select also receives the element's index in Data.
@@ -200,14 +200,14 @@ namespace TalraDor.Linq
 		public static short Sum<T>(this ArrayTransform<T> transform, Func<T, int, short> select)
 		{
 			transform.Return();
-			short Sum = 0;
+			short sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Short sum with one context value.
@@ -215,14 +215,14 @@ namespace TalraDor.Linq
 		public static short Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, short> select)
 		{
 			transform.Return();
-			short Sum = 0;
+			short sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Short sum with one context value and the Data index.
@@ -230,14 +230,14 @@ namespace TalraDor.Linq
 		public static short Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, short> select)
 		{
 			transform.Return();
-			short Sum = 0;
+			short sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Short sum with two context values.
@@ -245,14 +245,14 @@ namespace TalraDor.Linq
 		public static short Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, short> select)
 		{
 			transform.Return();
-			short Sum = 0;
+			short sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Short sum with two context values and the Data index.
@@ -260,14 +260,14 @@ namespace TalraDor.Linq
 		public static short Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, short> select)
 		{
 			transform.Return();
-			short Sum = 0;
+			short sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Short sum with three context values.
@@ -275,14 +275,14 @@ namespace TalraDor.Linq
 		public static short Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, short> select)
 		{
 			transform.Return();
-			short Sum = 0;
+			short sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, context2, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, context2, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Sums one ushort per selected element. In an unchecked build the total wraps modulo
@@ -291,15 +291,15 @@ namespace TalraDor.Linq
 		public static ushort Sum<T>(this ArrayTransform<T> transform, Func<T, ushort> select)
 		{
 			transform.Return();
-			ushort Sum = 0;
+			ushort sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
+				var dataIndex = _tmpIndexes[index];
 				// Narrowed back to ushort after each addition, like the byte and short overloads.
-				Sum += select(data[value]);
+				sum += select(data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Ushort sum where select also receives the element's index in Data.
@@ -307,14 +307,14 @@ namespace TalraDor.Linq
 		public static ushort Sum<T>(this ArrayTransform<T> transform, Func<T, int, ushort> select)
 		{
 			transform.Return();
-			ushort Sum = 0;
+			ushort sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Ushort sum with one context value.
@@ -322,14 +322,14 @@ namespace TalraDor.Linq
 		public static ushort Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, ushort> select)
 		{
 			transform.Return();
-			ushort Sum = 0;
+			ushort sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Ushort sum with one context value and the Data index.
@@ -337,14 +337,14 @@ namespace TalraDor.Linq
 		public static ushort Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, ushort> select)
 		{
 			transform.Return();
-			ushort Sum = 0;
+			ushort sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Ushort sum with two context values.
@@ -352,14 +352,14 @@ namespace TalraDor.Linq
 		public static ushort Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, ushort> select)
 		{
 			transform.Return();
-			ushort Sum = 0;
+			ushort sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Ushort sum with two context values and the Data index.
@@ -367,14 +367,14 @@ namespace TalraDor.Linq
 		public static ushort Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, ushort> select)
 		{
 			transform.Return();
-			ushort Sum = 0;
+			ushort sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Ushort sum with three context values.
@@ -382,14 +382,14 @@ namespace TalraDor.Linq
 		public static ushort Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, ushort> select)
 		{
 			transform.Return();
-			ushort Sum = 0;
+			ushort sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, context2, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, context2, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Sums one int per selected element. With default unchecked arithmetic, a total past
@@ -399,16 +399,16 @@ namespace TalraDor.Linq
 		public static int Sum<T>(this ArrayTransform<T> transform, Func<T, int> select)
 		{
 			transform.Return();
-			int Sum = 0;
+			int sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
+				var dataIndex = _tmpIndexes[index];
 				// No widening happens here. Use the long overload when int totals can exceed about
 				// 2.1 billion.
-				Sum += select(data[value]);
+				sum += select(data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Int sum where select also receives the element's index in Data.
@@ -416,14 +416,14 @@ namespace TalraDor.Linq
 		public static int Sum<T>(this ArrayTransform<T> transform, Func<T, int, int> select)
 		{
 			transform.Return();
-			int Sum = 0;
+			int sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Int sum with one context value.
@@ -431,14 +431,14 @@ namespace TalraDor.Linq
 		public static int Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int> select)
 		{
 			transform.Return();
-			int Sum = 0;
+			int sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Int sum with one context value and the Data index.
@@ -446,14 +446,14 @@ namespace TalraDor.Linq
 		public static int Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, int> select)
 		{
 			transform.Return();
-			int Sum = 0;
+			int sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Int sum with two context values.
@@ -461,14 +461,14 @@ namespace TalraDor.Linq
 		public static int Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int> select)
 		{
 			transform.Return();
-			int Sum = 0;
+			int sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Int sum with two context values and the Data index.
@@ -476,14 +476,14 @@ namespace TalraDor.Linq
 		public static int Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, int> select)
 		{
 			transform.Return();
-			int Sum = 0;
+			int sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Int sum with three context values.
@@ -491,14 +491,14 @@ namespace TalraDor.Linq
 		public static int Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, int> select)
 		{
 			transform.Return();
-			int Sum = 0;
+			int sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, context2, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, context2, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Sums one uint per selected element. In unchecked arithmetic the total wraps modulo 2^32,
@@ -507,14 +507,14 @@ namespace TalraDor.Linq
 		public static uint Sum<T>(this ArrayTransform<T> transform, Func<T, uint> select)
 		{
 			transform.Return();
-			uint Sum = 0u;
+			uint sum = 0u;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Uint sum where select also receives the element's index in Data.
@@ -522,14 +522,14 @@ namespace TalraDor.Linq
 		public static uint Sum<T>(this ArrayTransform<T> transform, Func<T, int, uint> select)
 		{
 			transform.Return();
-			uint Sum = 0u;
+			uint sum = 0u;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Uint sum with one context value.
@@ -537,14 +537,14 @@ namespace TalraDor.Linq
 		public static uint Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, uint> select)
 		{
 			transform.Return();
-			uint Sum = 0u;
+			uint sum = 0u;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Uint sum with one context value and the Data index.
@@ -552,14 +552,14 @@ namespace TalraDor.Linq
 		public static uint Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, uint> select)
 		{
 			transform.Return();
-			uint Sum = 0u;
+			uint sum = 0u;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Uint sum with two context values.
@@ -567,14 +567,14 @@ namespace TalraDor.Linq
 		public static uint Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, uint> select)
 		{
 			transform.Return();
-			uint Sum = 0u;
+			uint sum = 0u;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Uint sum with two context values and the Data index.
@@ -582,14 +582,14 @@ namespace TalraDor.Linq
 		public static uint Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, uint> select)
 		{
 			transform.Return();
-			uint Sum = 0u;
+			uint sum = 0u;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Uint sum with three context values.
@@ -597,14 +597,14 @@ namespace TalraDor.Linq
 		public static uint Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, uint> select)
 		{
 			transform.Return();
-			uint Sum = 0u;
+			uint sum = 0u;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, context2, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, context2, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Sums one long per selected element. It wraps past long.MaxValue only in unchecked
@@ -613,14 +613,14 @@ namespace TalraDor.Linq
 		public static long Sum<T>(this ArrayTransform<T> transform, Func<T, long> select)
 		{
 			transform.Return();
-			long Sum = 0L;
+			long sum = 0L;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Long sum where select also receives the element's index in Data.
@@ -628,14 +628,14 @@ namespace TalraDor.Linq
 		public static long Sum<T>(this ArrayTransform<T> transform, Func<T, int, long> select)
 		{
 			transform.Return();
-			long Sum = 0L;
+			long sum = 0L;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Long sum with one context value.
@@ -643,14 +643,14 @@ namespace TalraDor.Linq
 		public static long Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, long> select)
 		{
 			transform.Return();
-			long Sum = 0L;
+			long sum = 0L;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Long sum with one context value and the Data index.
@@ -658,14 +658,14 @@ namespace TalraDor.Linq
 		public static long Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, long> select)
 		{
 			transform.Return();
-			long Sum = 0L;
+			long sum = 0L;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Long sum with two context values.
@@ -673,14 +673,14 @@ namespace TalraDor.Linq
 		public static long Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, long> select)
 		{
 			transform.Return();
-			long Sum = 0L;
+			long sum = 0L;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Long sum with two context values and the Data index.
@@ -688,14 +688,14 @@ namespace TalraDor.Linq
 		public static long Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, long> select)
 		{
 			transform.Return();
-			long Sum = 0L;
+			long sum = 0L;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Long sum with three context values.
@@ -703,14 +703,14 @@ namespace TalraDor.Linq
 		public static long Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, long> select)
 		{
 			transform.Return();
-			long Sum = 0L;
+			long sum = 0L;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, context2, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, context2, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Sums one ulong per selected element. In unchecked arithmetic the total wraps modulo
@@ -719,14 +719,14 @@ namespace TalraDor.Linq
 		public static ulong Sum<T>(this ArrayTransform<T> transform, Func<T, ulong> select)
 		{
 			transform.Return();
-			ulong Sum = 0uL;
+			ulong sum = 0uL;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Ulong sum where select also receives the element's index in Data.
@@ -734,14 +734,14 @@ namespace TalraDor.Linq
 		public static ulong Sum<T>(this ArrayTransform<T> transform, Func<T, int, ulong> select)
 		{
 			transform.Return();
-			ulong Sum = 0uL;
+			ulong sum = 0uL;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Ulong sum with one context value.
@@ -749,14 +749,14 @@ namespace TalraDor.Linq
 		public static ulong Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, ulong> select)
 		{
 			transform.Return();
-			ulong Sum = 0uL;
+			ulong sum = 0uL;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Ulong sum with one context value and the Data index.
@@ -764,14 +764,14 @@ namespace TalraDor.Linq
 		public static ulong Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, ulong> select)
 		{
 			transform.Return();
-			ulong Sum = 0uL;
+			ulong sum = 0uL;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Ulong sum with two context values.
@@ -779,14 +779,14 @@ namespace TalraDor.Linq
 		public static ulong Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, ulong> select)
 		{
 			transform.Return();
-			ulong Sum = 0uL;
+			ulong sum = 0uL;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Ulong sum with two context values and the Data index.
@@ -794,14 +794,14 @@ namespace TalraDor.Linq
 		public static ulong Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, ulong> select)
 		{
 			transform.Return();
-			ulong Sum = 0uL;
+			ulong sum = 0uL;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Ulong sum with three context values.
@@ -809,14 +809,14 @@ namespace TalraDor.Linq
 		public static ulong Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, ulong> select)
 		{
 			transform.Return();
-			ulong Sum = 0uL;
+			ulong sum = 0uL;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, context2, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, context2, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Sums one float per selected element. Float addition rounds at each step, so the result
@@ -827,14 +827,14 @@ namespace TalraDor.Linq
 		public static float Sum<T>(this ArrayTransform<T> transform, Func<T, float> select)
 		{
 			transform.Return();
-			float Sum = 0f;
+			float sum = 0f;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Float sum where select also receives the element's index in Data.
@@ -842,14 +842,14 @@ namespace TalraDor.Linq
 		public static float Sum<T>(this ArrayTransform<T> transform, Func<T, int, float> select)
 		{
 			transform.Return();
-			float Sum = 0f;
+			float sum = 0f;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Float sum with one context value.
@@ -857,14 +857,14 @@ namespace TalraDor.Linq
 		public static float Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, float> select)
 		{
 			transform.Return();
-			float Sum = 0f;
+			float sum = 0f;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Float sum with one context value and the Data index.
@@ -872,14 +872,14 @@ namespace TalraDor.Linq
 		public static float Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, float> select)
 		{
 			transform.Return();
-			float Sum = 0f;
+			float sum = 0f;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Float sum with two context values.
@@ -887,14 +887,14 @@ namespace TalraDor.Linq
 		public static float Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, float> select)
 		{
 			transform.Return();
-			float Sum = 0f;
+			float sum = 0f;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Float sum with two context values and the Data index.
@@ -902,14 +902,14 @@ namespace TalraDor.Linq
 		public static float Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, float> select)
 		{
 			transform.Return();
-			float Sum = 0f;
+			float sum = 0f;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Float sum with three context values.
@@ -917,14 +917,14 @@ namespace TalraDor.Linq
 		public static float Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, float> select)
 		{
 			transform.Return();
-			float Sum = 0f;
+			float sum = 0f;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, context2, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, context2, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Sums one double per selected element. It has the same ordering, NaN and infinity rules
@@ -933,14 +933,14 @@ namespace TalraDor.Linq
 		public static double Sum<T>(this ArrayTransform<T> transform, Func<T, double> select)
 		{
 			transform.Return();
-			double Sum = 0d;
+			double sum = 0d;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Double sum where select also receives the element's index in Data.
@@ -948,14 +948,14 @@ namespace TalraDor.Linq
 		public static double Sum<T>(this ArrayTransform<T> transform, Func<T, int, double> select)
 		{
 			transform.Return();
-			double Sum = 0d;
+			double sum = 0d;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Double sum with one context value.
@@ -963,14 +963,14 @@ namespace TalraDor.Linq
 		public static double Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, double> select)
 		{
 			transform.Return();
-			double Sum = 0d;
+			double sum = 0d;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Double sum with one context value and the Data index.
@@ -978,14 +978,14 @@ namespace TalraDor.Linq
 		public static double Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, double> select)
 		{
 			transform.Return();
-			double Sum = 0d;
+			double sum = 0d;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Double sum with two context values.
@@ -993,14 +993,14 @@ namespace TalraDor.Linq
 		public static double Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, double> select)
 		{
 			transform.Return();
-			double Sum = 0d;
+			double sum = 0d;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Double sum with two context values and the Data index.
@@ -1008,14 +1008,14 @@ namespace TalraDor.Linq
 		public static double Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, double> select)
 		{
 			transform.Return();
-			double Sum = 0d;
+			double sum = 0d;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Double sum with three context values.
@@ -1023,14 +1023,14 @@ namespace TalraDor.Linq
 		public static double Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, double> select)
 		{
 			transform.Return();
-			double Sum = 0d;
+			double sum = 0d;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, context2, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, context2, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Sums one decimal per selected element. Decimal addition throws OverflowException past
@@ -1039,14 +1039,14 @@ namespace TalraDor.Linq
 		public static decimal Sum<T>(this ArrayTransform<T> transform, Func<T, decimal> select)
 		{
 			transform.Return();
-			decimal Sum = 0;
+			decimal sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Decimal sum where select also receives the element's index in Data.
@@ -1054,14 +1054,14 @@ namespace TalraDor.Linq
 		public static decimal Sum<T>(this ArrayTransform<T> transform, Func<T, int, decimal> select)
 		{
 			transform.Return();
-			decimal Sum = 0;
+			decimal sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Decimal sum with one context value.
@@ -1069,14 +1069,14 @@ namespace TalraDor.Linq
 		public static decimal Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, decimal> select)
 		{
 			transform.Return();
-			decimal Sum = 0;
+			decimal sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Decimal sum with one context value and the Data index.
@@ -1084,14 +1084,14 @@ namespace TalraDor.Linq
 		public static decimal Sum<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, decimal> select)
 		{
 			transform.Return();
-			decimal Sum = 0;
+			decimal sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Decimal sum with two context values.
@@ -1099,14 +1099,14 @@ namespace TalraDor.Linq
 		public static decimal Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, decimal> select)
 		{
 			transform.Return();
-			decimal Sum = 0;
+			decimal sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Decimal sum with two context values and the Data index.
@@ -1114,14 +1114,14 @@ namespace TalraDor.Linq
 		public static decimal Sum<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, decimal> select)
 		{
 			transform.Return();
-			decimal Sum = 0;
+			decimal sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, data[value], value);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, data[dataIndex], dataIndex);
 			}
-			return Sum;
+			return sum;
 		}
 		/// <summary>
 		/// Decimal sum with three context values.
@@ -1129,14 +1129,14 @@ namespace TalraDor.Linq
 		public static decimal Sum<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, decimal> select)
 		{
 			transform.Return();
-			decimal Sum = 0;
+			decimal sum = 0;
 			T[] data = transform.Data;
 			for (int index = transform.StartIndex; index < transform.OnePastLastIndex; index++)
 			{
-				var value = _tmpIndexes[index];
-				Sum += select(context0, context1, context2, data[value]);
+				var dataIndex = _tmpIndexes[index];
+				sum += select(context0, context1, context2, data[dataIndex]);
 			}
-			return Sum;
+			return sum;
 		}
 
 		/// <summary>
