@@ -16,7 +16,7 @@ namespace TalraDor.Linq
             int count = transform.GetCount();
             // The ushort buffer is sized for count. Every shown method fills its result from
             // BorrowStartIndex through BorrowStartIndex + count - 1.
-            var n = FastLinq.ArrayTransform<ushort>.BorrowUShortArray(count);
+            var newTransform = FastLinq.ArrayTransform<ushort>.BorrowUShortArray(count);
             for (int i = 0;i < count;i++)
             {
                 // Elements are reached through the shared _tmpIndexes table, not by position i, so
@@ -25,21 +25,21 @@ namespace TalraDor.Linq
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
                 // Results are packed side by side from BorrowStartIndex, so the new index slice is
                 // a plain run. With BorrowStartIndex 100 and a count of 3 it holds 100, 101 and
-                // 102, and n.Data needs room through position 102.
-                int index_n = n.BorrowStartIndex + i;
+                // 102, and newTransform.Data needs room through position 102.
+                int newIndex = newTransform.BorrowStartIndex + i;
                 // Source and result slices live in the same _tmpIndexes table. Each iteration
                 // reads its source slot before writing its result slot, so when both slices start
                 // at the same position no later read meets a value written here.
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
                 // The int given to select is the looked-up Data position, not the loop counter.
                 // With the slice above, select sees 4, 7 and 9 rather than 0, 1 and 2. The two
                 // agree only when the slice is an unbroken run starting at 0.
-                n.Data[index_n] = select(context0, transform.Data[index], index);
+                newTransform.Data[newIndex] = select(context0, transform.Data[index], index);
             }
             // Return comes only after the loop's last read of transform.Data and its index slots.
-            // n goes by ref, so the value returned below is whatever Return leaves in it.
-            transform.Return(ref n);
-            return n;
+            // newTransform goes by ref, so the value returned below is whatever Return leaves in it.
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// ushort result from two contexts and the element. select gets no source index.
@@ -47,16 +47,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<ushort> Select<C0,C1, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, ushort> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<ushort>.BorrowUShortArray(count);
+            var newTransform = FastLinq.ArrayTransform<ushort>.BorrowUShortArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// ushort result from two contexts, the element and its source index.
@@ -64,16 +64,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<ushort> Select<C0, C1, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, ushort> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<ushort>.BorrowUShortArray(count);
+            var newTransform = FastLinq.ArrayTransform<ushort>.BorrowUShortArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, transform.Data[index], index);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// ushort result from three contexts and the element, with no source index.
@@ -81,16 +81,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<ushort> Select<C0, C1, C2, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, ushort> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<ushort>.BorrowUShortArray(count);
+            var newTransform = FastLinq.ArrayTransform<ushort>.BorrowUShortArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, context2, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, context2, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// Element-only int projection. The result type follows the lambda's return type. When that
@@ -101,16 +101,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<int> Select<T>(this FastLinq.ArrayTransform<T> transform, Func<T, int> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<int>.BorrowIntArray(count);
+            var newTransform = FastLinq.ArrayTransform<int>.BorrowIntArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// int result from the element and its source index.
@@ -118,18 +118,18 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<int> Select<T>(this FastLinq.ArrayTransform<T> transform, Func<T, int, int> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<int>.BorrowIntArray(count);
+            var newTransform = FastLinq.ArrayTransform<int>.BorrowIntArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
                 // As in the ushort forms, the second argument is the Data position read from the
                 // index table, not i.
-                n.Data[index_n] = select(transform.Data[index], index);
+                newTransform.Data[newIndex] = select(transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// int result from context0 and the element, without a source index.
@@ -137,16 +137,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<int> Select<C0, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, Func<C0, T, int> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<int>.BorrowIntArray(count);
+            var newTransform = FastLinq.ArrayTransform<int>.BorrowIntArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// int result from context0, the element and its source index.
@@ -154,16 +154,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<int> Select<C0, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, Func<C0, T, int, int> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<int>.BorrowIntArray(count);
+            var newTransform = FastLinq.ArrayTransform<int>.BorrowIntArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, transform.Data[index], index);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// int result from two contexts and the element.
@@ -171,16 +171,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<int> Select<C0, C1, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<int>.BorrowIntArray(count);
+            var newTransform = FastLinq.ArrayTransform<int>.BorrowIntArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// int result from two contexts, the element and its source index.
@@ -188,16 +188,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<int> Select<C0, C1, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, int> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<int>.BorrowIntArray(count);
+            var newTransform = FastLinq.ArrayTransform<int>.BorrowIntArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, transform.Data[index], index);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// int result from three contexts and the element, with no source index.
@@ -205,16 +205,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<int> Select<C0, C1, C2, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, int> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<int>.BorrowIntArray(count);
+            var newTransform = FastLinq.ArrayTransform<int>.BorrowIntArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, context2, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, context2, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// Element-only uint projection. It draws its buffer from the uint pool, so it never shares
@@ -223,16 +223,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<uint> Select<T>(this FastLinq.ArrayTransform<T> transform, Func<T, uint> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<uint>.BorrowUIntArray(count);
+            var newTransform = FastLinq.ArrayTransform<uint>.BorrowUIntArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// uint result from the element and its source index.
@@ -240,16 +240,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<uint> Select<T>(this FastLinq.ArrayTransform<T> transform, Func<T, int, uint> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<uint>.BorrowUIntArray(count);
+            var newTransform = FastLinq.ArrayTransform<uint>.BorrowUIntArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(transform.Data[index], index);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// uint result from context0 and the element.
@@ -257,16 +257,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<uint> Select<C0, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, Func<C0, T, uint> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<uint>.BorrowUIntArray(count);
+            var newTransform = FastLinq.ArrayTransform<uint>.BorrowUIntArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// uint result from context0, the element and its source index.
@@ -274,16 +274,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<uint> Select<C0, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, Func<C0, T, int, uint> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<uint>.BorrowUIntArray(count);
+            var newTransform = FastLinq.ArrayTransform<uint>.BorrowUIntArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, transform.Data[index], index);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// uint result from two contexts and the element.
@@ -291,16 +291,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<uint> Select<C0, C1, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, uint> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<uint>.BorrowUIntArray(count);
+            var newTransform = FastLinq.ArrayTransform<uint>.BorrowUIntArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// uint result from two contexts, the element and its source index.
@@ -308,16 +308,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<uint> Select<C0, C1, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, uint> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<uint>.BorrowUIntArray(count);
+            var newTransform = FastLinq.ArrayTransform<uint>.BorrowUIntArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, transform.Data[index], index);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// uint result from three contexts and the element.
@@ -325,16 +325,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<uint> Select<C0, C1, C2, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, uint> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<uint>.BorrowUIntArray(count);
+            var newTransform = FastLinq.ArrayTransform<uint>.BorrowUIntArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, context2, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, context2, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// Element-only long projection. A lambda already typed to return int picks the int form
@@ -343,16 +343,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<long> Select<T>(this FastLinq.ArrayTransform<T> transform, Func<T, long> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<long>.BorrowLongArray(count);
+            var newTransform = FastLinq.ArrayTransform<long>.BorrowLongArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// long result from the element and its source index.
@@ -360,16 +360,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<long> Select<T>(this FastLinq.ArrayTransform<T> transform, Func<T, int, long> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<long>.BorrowLongArray(count);
+            var newTransform = FastLinq.ArrayTransform<long>.BorrowLongArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(transform.Data[index], index);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// long result from context0 and the element.
@@ -377,16 +377,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<long> Select<C0, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, Func<C0, T, long> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<long>.BorrowLongArray(count);
+            var newTransform = FastLinq.ArrayTransform<long>.BorrowLongArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// long result from context0, the element and its source index.
@@ -394,16 +394,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<long> Select<C0, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, Func<C0, T, int, long> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<long>.BorrowLongArray(count);
+            var newTransform = FastLinq.ArrayTransform<long>.BorrowLongArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, transform.Data[index], index);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// long result from two contexts and the element.
@@ -411,16 +411,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<long> Select<C0, C1, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, long> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<long>.BorrowLongArray(count);
+            var newTransform = FastLinq.ArrayTransform<long>.BorrowLongArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// long result from two contexts, the element and its source index.
@@ -428,16 +428,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<long> Select<C0, C1, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, long> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<long>.BorrowLongArray(count);
+            var newTransform = FastLinq.ArrayTransform<long>.BorrowLongArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, transform.Data[index], index);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// long result from three contexts and the element.
@@ -445,16 +445,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<long> Select<C0, C1, C2, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, long> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<long>.BorrowLongArray(count);
+            var newTransform = FastLinq.ArrayTransform<long>.BorrowLongArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, context2, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, context2, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// Element-only ulong projection, filled from the ulong pool.
@@ -462,16 +462,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<ulong> Select<T>(this FastLinq.ArrayTransform<T> transform, Func<T, ulong> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<ulong>.BorrowULongArray(count);
+            var newTransform = FastLinq.ArrayTransform<ulong>.BorrowULongArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// ulong result from the element and its source index. The index stays an int and is not
@@ -480,16 +480,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<ulong> Select<T>(this FastLinq.ArrayTransform<T> transform, Func<T, int, ulong> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<ulong>.BorrowULongArray(count);
+            var newTransform = FastLinq.ArrayTransform<ulong>.BorrowULongArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(transform.Data[index], index);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// ulong result from context0 and the element.
@@ -497,16 +497,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<ulong> Select<C0, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, Func<C0, T, ulong> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<ulong>.BorrowULongArray(count);
+            var newTransform = FastLinq.ArrayTransform<ulong>.BorrowULongArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// ulong result from context0, the element and its source index.
@@ -514,16 +514,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<ulong> Select<C0, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, Func<C0, T, int, ulong> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<ulong>.BorrowULongArray(count);
+            var newTransform = FastLinq.ArrayTransform<ulong>.BorrowULongArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, transform.Data[index], index);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// ulong result from two contexts and the element.
@@ -531,16 +531,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<ulong> Select<C0, C1, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, ulong> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<ulong>.BorrowULongArray(count);
+            var newTransform = FastLinq.ArrayTransform<ulong>.BorrowULongArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// ulong result from two contexts, the element and its source index.
@@ -548,16 +548,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<ulong> Select<C0, C1, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, ulong> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<ulong>.BorrowULongArray(count);
+            var newTransform = FastLinq.ArrayTransform<ulong>.BorrowULongArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, transform.Data[index], index);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// ulong result from three contexts and the element.
@@ -565,16 +565,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<ulong> Select<C0, C1, C2, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, ulong> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<ulong>.BorrowULongArray(count);
+            var newTransform = FastLinq.ArrayTransform<ulong>.BorrowULongArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, context2, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, context2, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// Element-only float projection. Values are stored exactly as select returns them,
@@ -583,16 +583,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<float> Select<T>(this FastLinq.ArrayTransform<T> transform, Func<T, float> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<float>.BorrowFloatArray(count);
+            var newTransform = FastLinq.ArrayTransform<float>.BorrowFloatArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// float result from the element and its source index.
@@ -600,16 +600,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<float> Select<T>(this FastLinq.ArrayTransform<T> transform, Func<T, int, float> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<float>.BorrowFloatArray(count);
+            var newTransform = FastLinq.ArrayTransform<float>.BorrowFloatArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(transform.Data[index], index);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// float result from context0 and the element.
@@ -617,16 +617,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<float> Select<C0, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, Func<C0, T, float> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<float>.BorrowFloatArray(count);
+            var newTransform = FastLinq.ArrayTransform<float>.BorrowFloatArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// float result from context0, the element and its source index.
@@ -634,16 +634,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<float> Select<C0, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, Func<C0, T, int, float> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<float>.BorrowFloatArray(count);
+            var newTransform = FastLinq.ArrayTransform<float>.BorrowFloatArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, transform.Data[index], index);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// float result from two contexts and the element.
@@ -651,16 +651,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<float> Select<C0, C1, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, float> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<float>.BorrowFloatArray(count);
+            var newTransform = FastLinq.ArrayTransform<float>.BorrowFloatArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// float result from two contexts, the element and its source index.
@@ -668,16 +668,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<float> Select<C0, C1, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, float> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<float>.BorrowFloatArray(count);
+            var newTransform = FastLinq.ArrayTransform<float>.BorrowFloatArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, transform.Data[index], index);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// float result from three contexts and the element.
@@ -685,16 +685,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<float> Select<C0, C1, C2, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, float> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<float>.BorrowFloatArray(count);
+            var newTransform = FastLinq.ArrayTransform<float>.BorrowFloatArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, context2, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, context2, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// Element-only double projection. Values are stored exactly as select returns them,
@@ -703,16 +703,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<double> Select<T>(this FastLinq.ArrayTransform<T> transform, Func<T, double> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<double>.BorrowDoubleArray(count);
+            var newTransform = FastLinq.ArrayTransform<double>.BorrowDoubleArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// double result from the element and its source index.
@@ -720,16 +720,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<double> Select<T>(this FastLinq.ArrayTransform<T> transform, Func<T, int, double> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<double>.BorrowDoubleArray(count);
+            var newTransform = FastLinq.ArrayTransform<double>.BorrowDoubleArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(transform.Data[index], index);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// double result from context0 and the element.
@@ -737,16 +737,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<double> Select<C0, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, Func<C0, T, double> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<double>.BorrowDoubleArray(count);
+            var newTransform = FastLinq.ArrayTransform<double>.BorrowDoubleArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// double result from context0, the element and its source index.
@@ -754,16 +754,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<double> Select<C0, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, Func<C0, T, int, double> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<double>.BorrowDoubleArray(count);
+            var newTransform = FastLinq.ArrayTransform<double>.BorrowDoubleArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, transform.Data[index], index);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// double result from two contexts and the element.
@@ -771,16 +771,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<double> Select<C0, C1, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, double> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<double>.BorrowDoubleArray(count);
+            var newTransform = FastLinq.ArrayTransform<double>.BorrowDoubleArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// double result from two contexts, the element and its source index.
@@ -788,16 +788,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<double> Select<C0, C1, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, double> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<double>.BorrowDoubleArray(count);
+            var newTransform = FastLinq.ArrayTransform<double>.BorrowDoubleArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, transform.Data[index], index);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, transform.Data[index], index);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// double result from three contexts and the element.
@@ -805,16 +805,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<double> Select<C0, C1, C2, T>(this FastLinq.ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, double> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<double>.BorrowDoubleArray(count);
+            var newTransform = FastLinq.ArrayTransform<double>.BorrowDoubleArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(context0, context1, context2, transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(context0, context1, context2, transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
         /// <summary>
         /// Element-only decimal projection, filled from the decimal pool with the same indirection
@@ -823,16 +823,16 @@ namespace TalraDor.Linq
         public static FastLinq.ArrayTransform<decimal> Select<T>(this FastLinq.ArrayTransform<T> transform, Func<T, decimal> select)
         {
             int count = transform.GetCount();
-            var n = FastLinq.ArrayTransform<decimal>.BorrowDecimalArray(count);
+            var newTransform = FastLinq.ArrayTransform<decimal>.BorrowDecimalArray(count);
             for (int i = 0;i < count;i++)
             {
                 int index = FastLinq._tmpIndexes[transform.StartIndex + i];
-                int index_n = n.BorrowStartIndex + i;
-                FastLinq._tmpIndexes[n.StartIndex + i] = index_n;
-                n.Data[index_n] = select(transform.Data[index]);
+                int newIndex = newTransform.BorrowStartIndex + i;
+                FastLinq._tmpIndexes[newTransform.StartIndex + i] = newIndex;
+                newTransform.Data[newIndex] = select(transform.Data[index]);
             }
-            transform.Return(ref n);
-            return n;
+            transform.Return(ref newTransform);
+            return newTransform;
         }
     }
 }
