@@ -16,7 +16,7 @@ namespace TalraDor.Linq
             transform.Return();
             // Seeding with the largest long means the first selected value is never smaller than
             // the seed, so it always replaces it unless it equals long.MaxValue.
-            long n = long.MaxValue;
+            long min = long.MaxValue;
             var data = transform.Data;
 
             // Only the Data cells named by _tmpIndexes over the range are visited, in index-table
@@ -32,10 +32,10 @@ namespace TalraDor.Linq
                 var v = select(context0, context1, data[at], at);
                 // Strict less-than keeps the earlier value on ties. Only the value is returned, so
                 // which tied element won does not matter.
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         /// <summary>
@@ -44,17 +44,17 @@ namespace TalraDor.Linq
         public static long Min<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, long> select)
         {
             transform.Return();
-            long n = long.MaxValue;
+            long min = long.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, context1, context2, data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         /// <summary>
@@ -63,17 +63,17 @@ namespace TalraDor.Linq
         public static ulong Min<T>(this ArrayTransform<T> transform, Func<T, ulong> select)
         {
             transform.Return();
-            ulong n = ulong.MaxValue;
+            ulong min = ulong.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         /// <summary>
@@ -82,97 +82,97 @@ namespace TalraDor.Linq
         public static ulong Min<T>(this ArrayTransform<T> transform, Func<T, int, ulong> select)
         {
             transform.Return();
-            ulong n = ulong.MaxValue;
+            ulong min = ulong.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(data[at], at);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static ulong Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, ulong> select)
         {
             transform.Return();
-            ulong n = ulong.MaxValue;
+            ulong min = ulong.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static ulong Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, ulong> select)
         {
             transform.Return();
-            ulong n = ulong.MaxValue;
+            ulong min = ulong.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, data[at], at);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static ulong Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, ulong> select)
         {
             transform.Return();
-            ulong n = ulong.MaxValue;
+            ulong min = ulong.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, context1, data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static ulong Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, ulong> select)
         {
             transform.Return();
-            ulong n = ulong.MaxValue;
+            ulong min = ulong.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, context1, data[at], at);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static ulong Min<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, ulong> select)
         {
             transform.Return();
-            ulong n = ulong.MaxValue;
+            ulong min = ulong.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, context1, context2, data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         /// <summary>
@@ -182,115 +182,115 @@ namespace TalraDor.Linq
         public static float Min<T>(this ArrayTransform<T> transform, Func<T, float> select)
         {
             transform.Return();
-            float n = float.MaxValue;
+            float min = float.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(data[at]);
-                // A NaN value fails v < n, so NaN is never taken as the minimum. A range holding
+                // A NaN value fails v < min, so NaN is never taken as the minimum. A range holding
                 // only NaN returns float.MaxValue.
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static float Min<T>(this ArrayTransform<T> transform, Func<T, int, float> select)
         {
             transform.Return();
-            float n = float.MaxValue;
+            float min = float.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(data[at], at);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static float Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, float> select)
         {
             transform.Return();
-            float n = float.MaxValue;
+            float min = float.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static float Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, float> select)
         {
             transform.Return();
-            float n = float.MaxValue;
+            float min = float.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, data[at], at);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static float Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, float> select)
         {
             transform.Return();
-            float n = float.MaxValue;
+            float min = float.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, context1, data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static float Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, float> select)
         {
             transform.Return();
-            float n = float.MaxValue;
+            float min = float.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, context1, data[at], at);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static float Min<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, float> select)
         {
             transform.Return();
-            float n = float.MaxValue;
+            float min = float.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, context1, context2, data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         /// <summary>
@@ -300,7 +300,7 @@ namespace TalraDor.Linq
         public static double Min<T>(this ArrayTransform<T> transform, Func<T, double> select)
         {
             transform.Return();
-            double n = double.MaxValue;
+            double min = double.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
@@ -308,106 +308,106 @@ namespace TalraDor.Linq
                 var at = _tmpIndexes[i];
                 var v = select(data[at]);
                 // NaN never passes the less-than test and is skipped.
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static double Min<T>(this ArrayTransform<T> transform, Func<T, int, double> select)
         {
             transform.Return();
-            double n = double.MaxValue;
+            double min = double.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(data[at], at);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static double Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, double> select)
         {
             transform.Return();
-            double n = double.MaxValue;
+            double min = double.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static double Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, double> select)
         {
             transform.Return();
-            double n = double.MaxValue;
+            double min = double.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, data[at], at);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static double Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, double> select)
         {
             transform.Return();
-            double n = double.MaxValue;
+            double min = double.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, context1, data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static double Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, double> select)
         {
             transform.Return();
-            double n = double.MaxValue;
+            double min = double.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, context1, data[at], at);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static double Min<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, double> select)
         {
             transform.Return();
-            double n = double.MaxValue;
+            double min = double.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, context1, context2, data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         /// <summary>
@@ -417,113 +417,113 @@ namespace TalraDor.Linq
         public static decimal Min<T>(this ArrayTransform<T> transform, Func<T, decimal> select)
         {
             transform.Return();
-            decimal n = decimal.MaxValue;
+            decimal min = decimal.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static decimal Min<T>(this ArrayTransform<T> transform, Func<T, int, decimal> select)
         {
             transform.Return();
-            decimal n = decimal.MaxValue;
+            decimal min = decimal.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(data[at], at);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static decimal Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, decimal> select)
         {
             transform.Return();
-            decimal n = decimal.MaxValue;
+            decimal min = decimal.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static decimal Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, decimal> select)
         {
             transform.Return();
-            decimal n = decimal.MaxValue;
+            decimal min = decimal.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, data[at], at);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static decimal Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, decimal> select)
         {
             transform.Return();
-            decimal n = decimal.MaxValue;
+            decimal min = decimal.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, context1, data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static decimal Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, decimal> select)
         {
             transform.Return();
-            decimal n = decimal.MaxValue;
+            decimal min = decimal.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, context1, data[at], at);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static decimal Min<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, decimal> select)
         {
             transform.Return();
-            decimal n = decimal.MaxValue;
+            decimal min = decimal.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, context1, context2, data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         /// <summary>
@@ -532,113 +532,113 @@ namespace TalraDor.Linq
         public static char Min<T>(this ArrayTransform<T> transform, Func<T, char> select)
         {
             transform.Return();
-            char n = char.MaxValue;
+            char min = char.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static char Min<T>(this ArrayTransform<T> transform, Func<T, int, char> select)
         {
             transform.Return();
-            char n = char.MaxValue;
+            char min = char.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(data[at], at);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static char Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, char> select)
         {
             transform.Return();
-            char n = char.MaxValue;
+            char min = char.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static char Min<C0, T>(this ArrayTransform<T> transform, C0 context0, Func<C0, T, int, char> select)
         {
             transform.Return();
-            char n = char.MaxValue;
+            char min = char.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, data[at], at);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static char Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, char> select)
         {
             transform.Return();
-            char n = char.MaxValue;
+            char min = char.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, context1, data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static char Min<C0, C1, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, Func<C0, C1, T, int, char> select)
         {
             transform.Return();
-            char n = char.MaxValue;
+            char min = char.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, context1, data[at], at);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         public static char Min<C0, C1, C2, T>(this ArrayTransform<T> transform, C0 context0, C1 context1, C2 context2, Func<C0, C1, C2, T, char> select)
         {
             transform.Return();
-            char n = char.MaxValue;
+            char min = char.MaxValue;
             var data = transform.Data;
 
             for (var i = transform.StartIndex; i < transform.OnePastLastIndex; ++i)
             {
                 var at = _tmpIndexes[i];
                 var v = select(context0, context1, context2, data[at]);
-                if (v < n) n = v;
+                if (v < min) min = v;
             }
 
-            return n;
+            return min;
         }
 
         /// <summary>
