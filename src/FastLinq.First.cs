@@ -96,7 +96,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			// This point is reached when nothing matches or the array is empty. result becomes
 			// default(T) and the method returns false.
 			result = default(T);
@@ -111,7 +111,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -124,7 +124,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -137,7 +137,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -150,7 +150,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -163,7 +163,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -176,7 +176,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -191,7 +191,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -204,7 +204,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -217,7 +217,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -230,7 +230,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -243,7 +243,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -256,7 +256,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -269,7 +269,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -559,7 +559,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -575,7 +575,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -591,7 +591,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -607,7 +607,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -623,7 +623,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -639,7 +639,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
@@ -655,7 +655,7 @@ namespace TalraDor.Linq {
 					result = item;
 					return true;
 				}
-			};
+			}
 			result = default(T);
 			return false;
 		}
