@@ -5,7 +5,7 @@ namespace TalraDor.Linq
 {
     public static partial class FastLinq
     {
-        #region FirstIndexOf for GenericMaker
+        #region FirstIndexOf
 
         // ------- List<> -------
         public static int FirstIndexOf<C0, C1, T>(this List<T> list,
@@ -203,7 +203,7 @@ namespace TalraDor.Linq
 
         #endregion
 
-        #region Last for GenericMaker
+        #region Last
 
         // ---------- Array ----------
 
