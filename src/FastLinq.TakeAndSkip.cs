@@ -117,8 +117,7 @@ namespace TalraDor.Linq {
         /// regardless of count.
         /// </summary>
         public static ArrayTransform<T> Take<T>(this ArrayTransform<T> transform, int length) {
-            int tfCount = transform.GetCount();
-            length = Math.Min(length, tfCount);
+            length = Math.Min(length, transform.GetCount());
             // Set from StartIndex so the view keeps its current first element. For example, start
             // 8 and count 5 with Take(3) give an end of 11.
             transform.OnePastLastIndex = transform.StartIndex + length;
@@ -586,12 +585,12 @@ namespace TalraDor.Linq {
             // if size is not large enough
             else if (array.Length < minCapacity) {
                 //lets find suitable size
-                int newCapacity = GetDuplicateCapacity(array.Length, minCapacity);
-                T[] newArrayCapacity = new T[newCapacity];
+                int newCapacity = GetDoubledCapacity(array.Length, minCapacity);
+                T[] newArray = new T[newCapacity];
                 if (preserveData)
-                    Array.Copy(array, newArrayCapacity, array.Length);
+                    Array.Copy(array, newArray, array.Length);
 
-                array = newArrayCapacity;
+                array = newArray;
             }
         }
         static void EnsureArraySize(ref Array array, int minCapacity, bool preserveData) {
@@ -602,15 +601,15 @@ namespace TalraDor.Linq {
             // if size is not large enough
             else if (array.Length < minCapacity) {
                 //lets find suitable size
-                int newCapacity = GetDuplicateCapacity(array.Length, minCapacity);
-                Array newArrayCapacity = Array.CreateInstance(array.GetType().GetElementType(), newCapacity);
+                int newCapacity = GetDoubledCapacity(array.Length, minCapacity);
+                Array newArray = Array.CreateInstance(array.GetType().GetElementType(), newCapacity);
                 if (preserveData)
-                    Array.Copy(array, newArrayCapacity, array.Length);
+                    Array.Copy(array, newArray, array.Length);
 
-                array = newArrayCapacity;
+                array = newArray;
             }
         }
-        static int GetDuplicateCapacity(int current, int minCapacity) {
+        static int GetDoubledCapacity(int current, int minCapacity) {
             // The cast to uint makes an int overflow from doubling wrap to the correct large
             // positive value. For example, 1,500,000,000 * 2 wraps negative as an int, becomes
             // 3,000,000,000 as a uint, and is then capped below.
@@ -671,10 +670,10 @@ namespace TalraDor.Linq {
                     return;
                 }
                 depthLimit--;
-                int num = PickPivotAndPartition(keys, lo, hi, comparison);
-                IntroSort(keys, num + 1, hi, depthLimit, comparison);
-                // The pivot at num is already in its final place, so both sides exclude it.
-                hi = num - 1;
+                int p = PickPivotAndPartition(keys, lo, hi, comparison);
+                IntroSort(keys, p + 1, hi, depthLimit, comparison);
+                // The pivot at p is already in its final place, so both sides exclude it.
+                hi = p - 1;
             }
         }
         static void SwapIfGreater<T>(T[] keys, Func<T, T, int> comparison, int a, int b) {
