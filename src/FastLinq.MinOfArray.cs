@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 namespace TalraDor.Linq
 {
-    // 静的クラス
     public static partial class FastLinq
     {
         #region Min

@@ -5,9 +5,6 @@ namespace TalraDor.Linq
 {
     public static partial class FastLinq
     {
-        //
-        // Extension methods (C#)
-        //
         public static float Sum<C0, C1, T>(this T[] array, C0 context0, C1 context1, Func<C0, C1, T, int, float> select)
         {
             // Float is used for the running total as well as the projected values. Long inputs
